@@ -1,0 +1,29 @@
+using System;
+using JPay.Material.ServiceDataContract;
+using System.ServiceModel;
+using JPay.Material.ServiceDataContract.Funds;
+
+namespace cn.fennonex.desktop.fenxiao.service.business.module.funds
+{
+    public class JbPaymentModule
+    {
+        /// <summary>
+        /// Sets status to true with a fixed success text whenever Invoke returns, whatever the
+        /// response holds. Any exception gives false and its message.
+        /// </summary>
+        public static string JbPayment(TransferFundsRequest request, out bool status)
+        {
+            try
+            {
+                JPay.Material.ServiceDataContract.Funds.TransferFundsResponse response = WSAgent.Invoke(JPay.Material.ServiceDataContract.RequestType.TransferFunds.Name, request) as TransferFundsResponse;
+                status = true;
+                return "支付成功！";
+            }
+            catch (Exception ex)
+            {
+                status = false;
+                return ex.Message;
+            }
+        }
+    }
+}
