@@ -341,25 +341,25 @@ namespace cn.fennonex.desktop.fenxiao.service.business
                             {
                                 Debug.WriteLine(String.Format("附加{0}.{1}.BusinessModuleExecutedEventArgs到{2}处理方法{3}...", handler.Key.Block, handler.Key.Module, "", handler.Value.Name));
                                 attachMethod = Delegate.CreateDelegate(
-                                    searched.GetType().GetEvent("ModuleExecutedEvent").EventHandlerType,
+                                    searched.GetType().GetEvent("ExecutedEvent").EventHandlerType,
                                     target, handler.Value.Name);
                                 AttachedDelegates.Add(
                                     new KeyValuePair<object, KeyValuePair<BusinessEventHandlerAttribute, MethodInfo>>
                                         (target, new KeyValuePair<BusinessEventHandlerAttribute, MethodInfo>(handler.Key, handler.Value)),
                                     attachMethod);
-                                searched.GetType().GetEvent("ModuleExecutedEvent").AddEventHandler(searched, attachMethod);
+                                searched.GetType().GetEvent("ExecutedEvent").AddEventHandler(searched, attachMethod);
                             }
                             else if (handler.Key.EventArgsType.Equals(typeof(BusinessModuleExecuteEventArgs)))
                             {
                                 Debug.WriteLine(String.Format("附加{0}.{1}.BusinessModuleExecuteEventArgs到{2}处理方法{3}...", handler.Key.Block, handler.Key.Module, "", handler.Value.Name));
                                 attachMethod = Delegate.CreateDelegate(
-                                    searched.GetType().GetEvent("ModuleExecuteEvent").EventHandlerType,
+                                    searched.GetType().GetEvent("ExecuteEvent").EventHandlerType,
                                     target, handler.Value.Name);
                                 AttachedDelegates.Add(
                                     new KeyValuePair<object, KeyValuePair<BusinessEventHandlerAttribute, MethodInfo>>
                                         (target, new KeyValuePair<BusinessEventHandlerAttribute, MethodInfo>(handler.Key, handler.Value)),
                                     attachMethod);
-                                searched.GetType().GetEvent("ModuleExecuteEvent").AddEventHandler(searched, attachMethod);
+                                searched.GetType().GetEvent("ExecuteEvent").AddEventHandler(searched, attachMethod);
                             }
                     }
                     else
@@ -406,12 +406,12 @@ namespace cn.fennonex.desktop.fenxiao.service.business
                     if (detachingDelegateGroup.Key.Value.Key.EventArgsType.Equals(typeof(BusinessModuleExecutedEventArgs)))
                     {
                         Debug.WriteLine(String.Format("取消附加{0}.{1}.BusinessModuleExecutedEventArgs到{2}处理方法{3}...", detachingDelegateGroup.Key.Value.Key.Block, detachingDelegateGroup.Key.Value.Key.Module, "", detachingDelegateGroup.Key.Value.Value.Name));
-                        searched.GetType().GetEvent("ModuleExecutedEvent").RemoveEventHandler(searched, detachingDelegateGroup.Value);
+                        searched.GetType().GetEvent("ExecutedEvent").RemoveEventHandler(searched, detachingDelegateGroup.Value);
                     }
                     if (detachingDelegateGroup.Key.Value.Key.EventArgsType.Equals(typeof(BusinessModuleExecuteEventArgs)))
                     {
                         Debug.WriteLine(String.Format("取消附加{0}.{1}.BusinessModuleExecuteEventArgs到{2}处理方法{3}...", detachingDelegateGroup.Key.Value.Key.Block, detachingDelegateGroup.Key.Value.Key.Module, "", detachingDelegateGroup.Key.Value.Value.Name));
-                        searched.GetType().GetEvent("ModuleExecuteEvent").RemoveEventHandler(searched, detachingDelegateGroup.Value);
+                        searched.GetType().GetEvent("ExecuteEvent").RemoveEventHandler(searched, detachingDelegateGroup.Value);
                     }
                     AttachedDelegates.Remove(detachingDelegateGroup.Key);
                 }

@@ -1,6 +1,5 @@
 using System;
 using cn.fennonex.desktop.fenxiao.service.model.user;
-using cn.fennonex.desktop.fenxiao.service.util;
 using FennoNex.Material.DomainModule;
 
 namespace cn.fennonex.desktop.fenxiao.service.model

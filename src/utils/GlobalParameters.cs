@@ -10,6 +10,9 @@ namespace cn.fennonex.desktop.fenxiao.service.utils
         public static readonly string TAOBAO_GETSESSION_URL = string.Format("https://oauth.{0}/token", "taobao.com");
         public static readonly string TAOBAO_FALLBACK_URL_HEAD = string.Format("https://fbapi.{0}", "taobao.com");
         public static readonly string TAOBAO_API_URL;
+        public const string REGIST_USER = "REGIST_USER";
+        public const string EXECUTE_RESULT = "EXECUTE_RESULT";
+        public const string EXECUTE_EXCEPTION_MSG = "EXECUTE_EXCEPTION_MSG";
 
 	    static GlobalParameters()
 	    {

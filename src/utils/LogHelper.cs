@@ -1,5 +1,5 @@
-using JPay.Common.SOA;
-using JPay.Material.ServiceDataContract;
+using FennoNex.Common.SOA;
+using FennoNex.Material.ServiceDataContract;
 using System.ServiceModel;
 
 namespace cn.fennonex.desktop.fenxiao.service.utils

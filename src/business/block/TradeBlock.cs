@@ -1,5 +1,4 @@
 using cn.fennonex.desktop.fenxiao.service.model.user;
-using cn.fennonex.desktop.fenxiao.service.business.module.trade;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.block
 {

@@ -1,5 +1,4 @@
 using System;
-using FennoNex.Common.Extention;
 using System.Xml.Serialization;
 using cn.fennonex.desktop.fenxiao.service.protocol.response;
 

@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using cn.fennonex.desktop.fenxiao.service.business;
+using cn.fennonex.desktop.fenxiao.service.business.module;
+using FennoNex.Material.ServiceDataContract.User;
+using Xunit;
+
+namespace Service.Tests
+{
+    [Collection("Engine")]
+    public class EngineTests
+    {
+        public EngineTests(EngineFixture fixture)
+        {
+        }
+
+        private class VersionListener : IBusinessEventHandler
+        {
+            public readonly List<EventArgs> Received = new List<EventArgs>();
+
+            [BusinessEventHandler("UserBlock", "GetCurrentVersionModule", typeof(BusinessModuleExecuteEventArgs), "")] public void Starting(object s, BusinessModuleExecuteEventArgs e) { lock (Received) Received.Add(e); }
+            [BusinessEventHandler("UserBlock", "GetCurrentVersionModule", typeof(BusinessModuleExecutedEventArgs), "")] public void Done(object s, BusinessModuleExecutedEventArgs e) { lock (Received) Received.Add(e); }
+            [BusinessEventHandler("UserBlock", "GetCurrentVersionModule", typeof(BusinessExceptionEventArgs), "")] public void Failed(object s, BusinessExceptionEventArgs e) { lock (Received) Received.Add(e); }
+
+            public void DeatchHandlers()
+            {
+                BusinessEngine.Default.AutoDetachHandler(this);
+            }
+        }
+
+        private static BusinessExceptionEventArgs EngineFailure(Action run)
+        {
+            BusinessExceptionEventArgs failure = null;
+            EventHandler<BusinessExceptionEventArgs> listen = (s, e) => failure = e;
+            BusinessEngine.Default.ExceptionEvent += listen;
+            try
+            {
+                run();
+            }
+            finally
+            {
+                BusinessEngine.Default.ExceptionEvent -= listen;
+            }
+            return failure;
+        }
+
+        [Fact]
+        public void UnknownBlockOrModuleIsReportedByTheEngine()
+        {
+            var failure = EngineFailure(() => BusinessEngine.Default.Execute("NOSUCHBLOCK", "LOGON", BusinessEngine.EmptyParameters, this));
+
+            Assert.Contains("系统无法识别业务块NOSUCHBLOCK(LOGON)", failure.TraceDescription);
+            Assert.Same(this, failure.CurrentExecutor);
+            Assert.False(BusinessEngine.Default.IsExistModule("UserBlock", "NOSUCHMODULE"));
+            Assert.Throws<NullReferenceException>(() => BusinessEngine.Default["NOSUCHBLOCK"]);
+        }
+
+        [Fact]
+        public void AttachedHandlerHearsStartAndEndAndNothingAfterDetach()
+        {
+            var listener = new VersionListener();
+            var parameters = new Dictionary<string, object> { { "GetCurrentVersionRequest", new GetCurrentVersionRequest() } };
+            BusinessEngine.Default.AutoAttachHandler(listener);
+            UserHandler.Instance.Executed("UserBlock", "GetCurrentVersionModule", parameters);
+            Thread.Sleep(100);
+            lock (listener.Received)
+            {
+                Assert.IsType<BusinessModuleExecuteEventArgs>(listener.Received[0]);
+                Assert.IsType<BusinessModuleExecutedEventArgs>(listener.Received[1]);
+            }
+
+            listener.DeatchHandlers();
+            UserHandler.Instance.Failed("UserBlock", "GetCurrentVersionModule", new Dictionary<string, object>());
+            Thread.Sleep(100);
+            lock (listener.Received)
+            {
+                Assert.Equal(2, listener.Received.Count);
+            }
+        }
+    }
+}
