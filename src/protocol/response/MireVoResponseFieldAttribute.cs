@@ -77,6 +77,11 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.response
         public bool SkipOutput { get; set; }
 
         /// <summary>
+        /// 是否不在调试输出中写出该字段
+        /// </summary>
+        public bool IgnoreDebugWriteLine { get; set; }
+
+        /// <summary>
         /// 当该值为true时，字段类型需要被转换
         /// 例如，字段类型为DateTime时，就需要被转换
         /// 当该值为false时，不进行类型转换
