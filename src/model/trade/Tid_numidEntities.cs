@@ -1,7 +1,4 @@
-using cn.fennonex.desktop.fenxiao.service.extension;
 using cn.fennonex.desktop.fenxiao.service.protocol.response;
-using cn.fennonex.desktop.fenxiao.service.protocol.serializer;
-using cn.fennonex.desktop.fenxiao.service.protocol.serializer.impl;
 using System;
 using System.Collections.Generic;
 
