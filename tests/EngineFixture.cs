@@ -20,9 +20,16 @@ namespace Service.Tests
 
         public WebServiceStandIn WebService { get; private set; }
 
+        public MireVoStandIn MireVo { get; private set; }
+
         public EngineFixture()
         {
+            // Under Mono the first HttpUtility.UrlEncode reads system.web through WebConfigurationManager, which swaps
+            // the configuration system and hides the test host's App.config (the web-service endpoint) from later
+            // calls; the default encoder needs no configuration.
+            System.Web.Util.HttpEncoder.Current = System.Web.Util.HttpEncoder.Default;
             WebService = WebServiceStandIn.Start();
+            MireVo = MireVoStandIn.Start(new TestConfig().GETKEY);
             BusinessEngine engine = BusinessEngine.Default;
             engine.InitUserLogonEngine();
             engine.UserLogonInitConfigUtils(new TestConfig());
@@ -38,6 +45,7 @@ namespace Service.Tests
         public void Dispose()
         {
             WebService.Dispose();
+            MireVo.Dispose();
         }
     }
 

@@ -167,13 +167,13 @@ namespace cn.fennonex.desktop.fenxiao.service.utils {
 
 		public static Dictionary<string, string> GetQueryParametersFromUri(Uri uri) {
 			Dictionary<string, string> param = new Dictionary<string, string>();
-			// \w+ matches only letters, digits and underscore, so a value stops at its first other
-			// character. A name that appears twice makes Add throw.
-			Regex regex = new Regex(@"(\w+)=(\w+)");
+			// A value runs to the next "&" (or "#") and is unescaped, so an encoded blob such as
+			// top_parameters comes back whole. A name that appears twice makes Add throw.
+			Regex regex = new Regex(@"(\w+)=([^&#]+)");
 			MatchCollection matchs = regex.Matches(uri.AbsoluteUri);
 
 			foreach (Match match in matchs) {
-				param.Add(match.Groups[1].Value, match.Groups[2].Value);
+				param.Add(match.Groups[1].Value, Uri.UnescapeDataString(match.Groups[2].Value));
 			}
 
 			return param;

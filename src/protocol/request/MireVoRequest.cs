@@ -5,7 +5,6 @@ using System.Reflection;
 using cn.fennonex.desktop.fenxiao.service.protocol.response;
 using cn.fennonex.desktop.fenxiao.service.utils.config;
 using cn.fennonex.desktop.fenxiao.service.utils;
-using cn.fennonex.desktop.fenxiao.service.protocol.exception;
 using cn.fennonex.desktop.fenxiao.service.protocol.parser;
 using cn.fennonex.desktop.fenxiao.service.protocol.status;
 using System.Web.Security;

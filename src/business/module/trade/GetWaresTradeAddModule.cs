@@ -1,4 +1,3 @@
-using cn.fennonex.desktop.fenxiao.service.business.attribute;
 using cn.fennonex.desktop.fenxiao.service.business.block;
 using System;
 using System.Collections.Generic;
@@ -6,10 +5,8 @@ using cn.fennonex.desktop.fenxiao.service.protocol.request;
 using cn.fennonex.desktop.fenxiao.service.protocol.response;
 using cn.fennonex.desktop.fenxiao.service.protocol.status;
 using cn.fennonex.desktop.fenxiao.service.protocol.response.trade;
-using cn.fennonex.desktop.fenxiao.service.protocol.serializer;
 using cn.fennonex.desktop.fenxiao.service.protocol.request.trade;
 using cn.fennonex.desktop.fenxiao.service.model.user;
-using cn.fennonex.desktop.fenxiao.service.common.logger;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
 {

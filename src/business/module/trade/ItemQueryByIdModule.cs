@@ -1,15 +1,11 @@
-using cn.fennonex.desktop.fenxiao.service.business.attribute;
 using cn.fennonex.desktop.fenxiao.service.business.block;
-using cn.fennonex.desktop.fenxiao.service.common.logger;
 using cn.fennonex.desktop.fenxiao.service.model.user;
 using cn.fennonex.desktop.fenxiao.service.protocol.request.trade;
 using cn.fennonex.desktop.fenxiao.service.protocol.response.trade;
 using System;
 using System.Collections.Generic;
-using JPay.Material.ServiceDataContract.Wares;
-using JPay.Common.SOA;
-using JPay.Material.ServiceDataContract;
-using cn.fennonex.desktop.fenxiao.service.controller;
+using FennoNex.Common.SOA;
+using FennoNex.Material.ServiceDataContract;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
 {

@@ -2,7 +2,6 @@ using System;
 using cn.fennonex.desktop.fenxiao.service.protocol.response.trade;
 using cn.fennonex.desktop.fenxiao.service.protocol.request;
 using cn.fennonex.desktop.fenxiao.service.protocol.status;
-using cn.fennonex.desktop.fenxiao.service.mark;
 
 namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
 {

@@ -16,26 +16,26 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
         /// <summary>
         /// JPAY平台会员编号
         /// </summary>
-        [MireVoRequestParameter(Name="userid", Type=typeof(string), Minlen=1, Maxlen=7, Exmple="", IgnoreDebugWriteLine=false, Format = "{0}")]
+        [MireVoRequestParameter("userid", typeof(string), 1, 7, "", "{0}")]
         public string UserId { get; set; }
 	
         /// <summary>
         /// 登陆获得的用户标记
         /// </summary>
-        [MireVoRequestParameter(Name="token", Type=typeof(string), Minlen=16, Maxlen=32, Exmple="", IgnoreDebugWriteLine=false, Format = "{0}")]
+        [MireVoRequestParameter("token", typeof(string), 16, 32, "", "{0}")]
         public string Token { get; set; }
 
 	    /// <summary>
 		/// 查看订单详情接口,使用查看订单明细接口时,OrderId与Tid只能同时存在一个
 	    /// </summary>
-	    [MireVoRequestParameter(Name="orderid", Type=typeof(string), Minlen=1, Maxlen=32, Exmple="", IgnoreDebugWriteLine=false, Format = "{0}",AllowNull=true)]
+	    [MireVoRequestParameter("orderid", typeof(string), 1, 32, "", "{0}", true)]
 	    public string Orderid { get; set; }
 	    
 
 	    /// <summary>
 		/// 查看订单详情接口,使用查看订单明细接口时,OrderId与Tid只能同时存在一个
 	    /// </summary>
-	    [MireVoRequestParameter(Name="tid", Type=typeof(string), Minlen=1, Maxlen=32, Exmple="", IgnoreDebugWriteLine=false, Format = "{0}",AllowNull=true)]
+	    [MireVoRequestParameter("tid", typeof(string), 1, 32, "", "{0}", true)]
 	    public string Tid { get; set; }
 	}
 }

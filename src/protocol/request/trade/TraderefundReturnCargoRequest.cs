@@ -1,8 +1,6 @@
 using System;
-using FennoNex.Common.Extention;
 using cn.fennonex.desktop.fenxiao.service.protocol.response.trade;
 using cn.fennonex.desktop.fenxiao.service.protocol.status;
-using cn.fennonex.desktop.fenxiao.service.protocol.serialize;
 
 namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
 {

@@ -1,4 +1,3 @@
-using cn.fennonex.desktop.fenxiao.service.model.enums;
 using cn.fennonex.desktop.fenxiao.service.protocol.response.trade;
 using cn.fennonex.desktop.fenxiao.service.protocol.status;
 namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade

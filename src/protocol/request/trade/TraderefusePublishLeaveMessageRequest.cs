@@ -8,7 +8,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
         /// @date 2015-02-09 18:09:46
         /// </summary>
         [MireVoRequestAttribute("cn.fennonex.api.traderefuse", "单笔订单拒绝退款", "publishmsg")]
-    public class TraderefusePublishLeaveMessageRequest : cn.fennonex.desktop.fenxiao.service.protocol.MireVoRequest<cn.fennonex.desktop.fenxiao.service.protocol.response.trade.TraderefuseResponse, cn.fennonex.desktop.fenxiao.service.protocol.status.TradeResponseStatusCode>
+    public class TraderefusePublishLeaveMessageRequest : cn.fennonex.desktop.fenxiao.service.protocol.request.MireVoRequest<cn.fennonex.desktop.fenxiao.service.protocol.response.trade.TraderefuseResponse, cn.fennonex.desktop.fenxiao.service.protocol.status.TradeResponseStatusCode>
     {
 		        /// <summary>
         /// 用户ID

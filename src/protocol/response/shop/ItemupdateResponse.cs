@@ -1,6 +1,5 @@
 using System;
 using cn.fennonex.desktop.fenxiao.service.protocol.status;
-using FennoNex.Common.Extention;
 using System.Xml.Serialization;
 
 namespace cn.fennonex.desktop.fenxiao.service.protocol.response.shop

@@ -1,8 +1,5 @@
-using cn.fennonex.desktop.fenxiao.service.extension;
 using cn.fennonex.desktop.fenxiao.service.model.shop;
 using cn.fennonex.desktop.fenxiao.service.protocol.response;
-using cn.fennonex.desktop.fenxiao.service.protocol.serializer;
-using cn.fennonex.desktop.fenxiao.service.protocol.serializer.impl;
 using cn.fennonex.desktop.fenxiao.service.protocol.status;
 using System;
 using System.Collections.ObjectModel;
@@ -25,7 +22,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.response.shop
         /// <summary>
         /// Holds the raw temp_valuation text. TempValuation is the numeric view of the same value.
         /// </summary>
-        [MireVoResponseField("temp_valuation", typeof(int))]
+        [MireVoResponseField("temp_valuation", typeof(string), SkipOutput = true, AllowNull = true)]
         public string TempValuationString { get; set; }
 
         /// <summary>

@@ -1,7 +1,5 @@
 using cn.fennonex.desktop.fenxiao.service.model.trade;
 using cn.fennonex.desktop.fenxiao.service.protocol.response;
-using cn.fennonex.desktop.fenxiao.service.protocol.serializer;
-using cn.fennonex.desktop.fenxiao.service.protocol.serializer.impl;
 using cn.fennonex.desktop.fenxiao.service.protocol.status;
 using System;
 

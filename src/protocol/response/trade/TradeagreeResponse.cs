@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using cn.fennonex.desktop.fenxiao.service.model.enums;
 using cn.fennonex.desktop.fenxiao.service.protocol.status;
 using cn.fennonex.desktop.fenxiao.service.protocol.response;
 

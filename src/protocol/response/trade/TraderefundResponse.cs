@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using cn.fennonex.desktop.fenxiao.service.protocol.content;
 using cn.fennonex.desktop.fenxiao.service.protocol.response;
 using cn.fennonex.desktop.fenxiao.service.protocol.status;
 
