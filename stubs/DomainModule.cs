@@ -13,4 +13,12 @@ namespace FennoNex.Material.DomainModule
         public int Jytuserid { get; set; }
         public int Issign { get; set; }
     }
+
+    public class VersionSwitchQuestionInfo
+    {
+    }
+
+    public class ActivateInfo
+    {
+    }
 }

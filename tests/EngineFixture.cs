@@ -110,6 +110,26 @@ namespace Service.Tests
             return Assert.IsType<BusinessExceptionEventArgs>(Run(block, module, parameters));
         }
 
+        /// <summary>Asserts that the module reports nothing more after the event that ended its run.</summary>
+        public void NothingMore(string module)
+        {
+            EventArgs e;
+            Assert.False(Events(module).TryTake(out e, 500), module + " reported more after its end");
+        }
+
+        /// <summary>Runs a module that the engine itself refuses and returns what the engine reports.</summary>
+        public BusinessExceptionEventArgs Refused(string block, string module, IDictionary<string, object> parameters)
+        {
+            BusinessExceptionEventArgs failure = null;
+            EventHandler<BusinessExceptionEventArgs> listen = (s, e) => failure = e;
+            BusinessEngine.Default.ExceptionEvent += listen;
+            BusinessEngine.Default.Execute(block, module, parameters, this);
+            BusinessEngine.Default.ExceptionEvent -= listen;
+            Assert.NotNull(failure);
+            Assert.Same(this, failure.CurrentExecutor);
+            return failure;
+        }
+
         public void DeatchHandlers()
         {
             BusinessEngine.Default.AutoDetachHandler(this);

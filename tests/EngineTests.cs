@@ -29,29 +29,12 @@ namespace Service.Tests
             }
         }
 
-        private static BusinessExceptionEventArgs EngineFailure(Action run)
-        {
-            BusinessExceptionEventArgs failure = null;
-            EventHandler<BusinessExceptionEventArgs> listen = (s, e) => failure = e;
-            BusinessEngine.Default.ExceptionEvent += listen;
-            try
-            {
-                run();
-            }
-            finally
-            {
-                BusinessEngine.Default.ExceptionEvent -= listen;
-            }
-            return failure;
-        }
-
         [Fact]
         public void UnknownBlockOrModuleIsReportedByTheEngine()
         {
-            var failure = EngineFailure(() => BusinessEngine.Default.Execute("NOSUCHBLOCK", "LOGON", BusinessEngine.EmptyParameters, this));
+            var failure = UserHandler.Instance.Refused("NOSUCHBLOCK", "LOGON", BusinessEngine.EmptyParameters);
 
             Assert.Contains("系统无法识别业务块NOSUCHBLOCK(LOGON)", failure.TraceDescription);
-            Assert.Same(this, failure.CurrentExecutor);
             Assert.False(BusinessEngine.Default.IsExistModule("UserBlock", "NOSUCHMODULE"));
             Assert.Throws<NullReferenceException>(() => BusinessEngine.Default["NOSUCHBLOCK"]);
         }

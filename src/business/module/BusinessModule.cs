@@ -275,7 +275,12 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module
         {
             try
             {
-                this._ModuleThread.Abort();
+                // A module whose own run refreshes the engine (a logout) is not aborted in the
+                // middle of that run.
+                if (this._ModuleThread != Thread.CurrentThread)
+                {
+                    this._ModuleThread.Abort();
+                }
                 // Each pooled thread is aborted inside its own try, so one failure does not stop
                 // the remaining threads from being aborted and the pool from being cleared.
                 foreach (Thread t in this._ModuleThreadPool)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using cn.fennonex.desktop.fenxiao.service.business.block;
-using cn.fennonex.desktop.fenxiao.service.exception;
 using FennoNex.Common.SOA;
 using FennoNex.Material.ServiceDataContract;
 using FennoNex.Material.ServiceDataContract.User;

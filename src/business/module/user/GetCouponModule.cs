@@ -5,7 +5,6 @@ using cn.fennonex.desktop.fenxiao.service.utils;
 using FennoNex.Common.SOA;
 using FennoNex.Material.ServiceDataContract;
 using cn.fennonex.desktop.fenxiao.service.model.user;
-using cn.fennonex.desktop.fenxiao.service.exception;
 using FennoNex.Material.ServiceDataContract.User;
 using System.Runtime.CompilerServices;
 

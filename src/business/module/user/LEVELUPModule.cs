@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using FennoNex.Common.SOA;
 using FennoNex.Material.ServiceDataContract;
 using FennoNex.Material.ServiceDataContract.User;
-using FennoNex.Common.Util.HttpCommunications;
 using FennoNex.Material.DomainModule;
 using cn.fennonex.desktop.fenxiao.service.business.block;
 using cn.fennonex.desktop.fenxiao.service.model.user;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using cn.fennonex.desktop.fenxiao.service.protocol.response.user;
 using cn.fennonex.desktop.fenxiao.service.business.block;
 using cn.fennonex.desktop.fenxiao.service.model.user;
 
@@ -56,7 +55,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.user
                 {
                     // Errors from OnExecute onward, including a missing request, are reported
                     // through OnException with the context.
-                    OnException(e, string.Format("模块[{2}~{0}]在修改设备时失败：{1}", ModuleInfo.BlockType, ModuleInfo.Name, e.Message), cxt);
+                    OnException(e, string.Format("模块[{2}~{0}]在修改设备时失败：{1}", ModuleInfo.BlockType, e.Message, ModuleInfo.Name), cxt);
                 }
             }
             catch (Exception)

@@ -8,9 +8,9 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.user
     using cn.fennonex.desktop.fenxiao.service.model.user;
     using cn.fennonex.desktop.fenxiao.service.protocol.request;
 
-    using JPay.Common.SOA;
-    using JPay.Material.ServiceDataContract;
-    using JPay.Material.ServiceDataContract.User;
+    using FennoNex.Common.SOA;
+    using FennoNex.Material.ServiceDataContract;
+    using FennoNex.Material.ServiceDataContract.User;
 
     /// <summary>
     /// 用户注销模块

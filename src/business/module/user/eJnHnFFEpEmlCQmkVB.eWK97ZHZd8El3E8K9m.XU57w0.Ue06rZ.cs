@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
-using cn.fennonex.desktop.fenxiao.service.model.message;
 using cn.fennonex.desktop.fenxiao.service.model.user;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.module.user
