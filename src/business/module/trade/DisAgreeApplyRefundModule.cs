@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using cn.fennonex.desktop.fenxiao.service.business.block;
-using cn.fennonex.desktop.fenxiao.service.logs;
 using cn.fennonex.desktop.fenxiao.service.model.user;
 using cn.fennonex.desktop.fenxiao.service.utils;
 using FennoNex.Common.SOA;

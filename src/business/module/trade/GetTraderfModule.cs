@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using Com.Elmero.Network.Soap.WsClient;
 using FennoNex.Material.ServiceDataContract;
-using FennoNex.Material.ServiceDataContract.Wares;
-using FennoNex.Material.ServiceDataContract.Category;
-using cn.fennonex.desktop.fenxiao.service.protocol.request.shop;
-using cn.fennonex.desktop.fenxiao.service.protocol.response.shop;
 using cn.fennonex.desktop.fenxiao.service.business.block;
 using cn.fennonex.desktop.fenxiao.service.model;
 using FennoNex.Common.SOA;
@@ -16,7 +12,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
     /// <summary>
     /// Registered as GETTRADERF under TradeBlock, and only a logged-on user may run it.
     /// </summary>
-    [FennoNex.Common.Extention.BusinessModule(Name = "GETTRADERF", UserLevel = model.user.UserLevel.LOGON, Description = "查看退款信息", BlockType = typeof(block.TradeBlock))]
+    [BusinessModule(Name = "GETTRADERF", UserLevel = model.user.UserLevel.LOGON, Description = "查看退款信息", BlockType = typeof(block.TradeBlock))]
     public class GetTraderfModule : BusinessModule
     {
         protected override void Execute(object context)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using cn.fennonex.desktop.fenxiao.service.protocol.response.trade;
 using cn.fennonex.desktop.fenxiao.service.business.block;
 using cn.fennonex.desktop.fenxiao.service.model.user;
-using cn.fennonex.desktop.fenxiao.service.protocol.response.order;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
 {
@@ -57,7 +56,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                 {
                     // Errors from OnExecute onward are handed to OnException with the context, so
                     // the caller still gets notified.
-                    OnException(e, string.Format("模块[{2}~{0}]查看单笔订单详情失败：{1}", ModuleInfo.BlockType, ModuleInfo.Name, e.Message), cxt);
+                    OnException(e, string.Format("模块[{2}~{0}]查看单笔订单详情失败：{1}", ModuleInfo.BlockType, e.Message, ModuleInfo.Name), cxt);
                 }
             }
             catch (Exception)

@@ -2,16 +2,11 @@ using System;
 using System.Collections.Generic;
 using cn.fennonex.desktop.fenxiao.service;
 using cn.fennonex.desktop.fenxiao.service.model;
-using cn.fennonex.desktop.fenxiao.service.model.order;
-using cn.fennonex.desktop.fenxiao.service.protocol.response.delivery;
-using cn.fennonex.desktop.fenxiao.service.protocol.response.itemcat;
-using cn.fennonex.desktop.fenxiao.service.protocol.response.item;
+using cn.fennonex.desktop.fenxiao.service.model.user;
 using cn.fennonex.desktop.fenxiao.service.protocol.response.trade;
 using cn.fennonex.desktop.fenxiao.service.business.block;
-using cn.fennonex.desktop.fenxiao.service.components;
 using FennoNex.Material.ServiceDataContract;
 using FennoNex.Material.ServiceDataContract.Order;
-using FennoNex.Desktop.SOA;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.module.trade {
 	[BusinessModule(Name = "TRADEREFUNDTREATY", UserLevel = UserLevel.LOGON, Description = "单笔订单申请退款", BlockType = typeof(TradeBlock))]
