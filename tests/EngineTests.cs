@@ -40,6 +40,17 @@ namespace Service.Tests
         }
 
         [Fact]
+        public void InitConfigUtilsHandsTheConfigToTheModulesRun()
+        {
+            var config = new TestConfig();
+            BusinessEngine.Default.InitConfigUtils(config);
+
+            var executed = UserHandler.Instance.Executed("UserBlock", "GetCurrentVersionModule", new Dictionary<string, object> { { "GetCurrentVersionRequest", new GetCurrentVersionRequest() } });
+            Assert.Same(config, executed.CurrentConfig);
+            Assert.Same(BusinessEngine.Default["TRADE"], BusinessEngine.Default.BlocksPool["TRADE"]);
+        }
+
+        [Fact]
         public void AttachedHandlerHearsStartAndEndAndNothingAfterDetach()
         {
             var listener = new VersionListener();
