@@ -6,12 +6,9 @@ using FennoNex.Common.SOA;
 using FennoNex.Material.ServiceDataContract.Funds;
 using FennoNex.Material.ServiceDataContract;
 using FennoNex.Material.DomainModule;
-using cn.fennonex.desktop.fenxiao.service.protocol.request.user;
 using cn.fennonex.desktop.fenxiao.service.protocol.response;
-using cn.fennonex.desktop.fenxiao.service.protocol.response.user;
 using cn.fennonex.desktop.fenxiao.service.business.block;
 using cn.fennonex.desktop.fenxiao.service.model.user;
-using cn.fennonex.desktop.fenxiao.service.protocol.request.funds;
 using cn.fennonex.desktop.fenxiao.service.protocol.response.funds;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.module.funds

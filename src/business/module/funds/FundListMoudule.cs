@@ -4,7 +4,6 @@ using Com.Elmero.Network.Soap.WsClient;
 using FennoNex.Material.ServiceDataContract;
 using FennoNex.Material.ServiceDataContract.Wares;
 using cn.fennonex.desktop.fenxiao.service.business.block;
-using FennoNex.Material.ServiceDataContract.Order;
 using FennoNex.Material.ServiceDataContract.Funds;
 using FennoNex.Common.SOA;
 
@@ -13,7 +12,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.funds
     /// <summary>
     /// Registered as FUNDLIST under FundsBlock, and only a logged-on user may run it.
     /// </summary>
-    [FennoNex.Common.Extention.BusinessModule(Name = "FUNDLIST", UserLevel = model.user.UserLevel.LOGON, Description = "资金明细对账查询", BlockType = typeof(block.FundsBlock))]
+    [BusinessModule(Name = "FUNDLIST", UserLevel = model.user.UserLevel.LOGON, Description = "资金明细对账查询", BlockType = typeof(block.FundsBlock))]
     public class FundListMoudule : BusinessModule
     {
         protected override void Execute(object context)

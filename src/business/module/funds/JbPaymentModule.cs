@@ -1,7 +1,7 @@
 using System;
-using JPay.Material.ServiceDataContract;
+using FennoNex.Material.ServiceDataContract;
 using System.ServiceModel;
-using JPay.Material.ServiceDataContract.Funds;
+using FennoNex.Material.ServiceDataContract.Funds;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.module.funds
 {
@@ -15,7 +15,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.funds
         {
             try
             {
-                JPay.Material.ServiceDataContract.Funds.TransferFundsResponse response = WSAgent.Invoke(JPay.Material.ServiceDataContract.RequestType.TransferFunds.Name, request) as TransferFundsResponse;
+                FennoNex.Material.ServiceDataContract.Funds.TransferFundsResponse response = WSAgent.Invoke(FennoNex.Material.ServiceDataContract.RequestType.TransferFunds.Name, request) as TransferFundsResponse;
                 status = true;
                 return "支付成功！";
             }

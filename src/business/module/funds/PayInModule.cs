@@ -4,7 +4,6 @@ using Com.Elmero.Network.Soap.WsClient;
 using FennoNex.Material.ServiceDataContract;
 using FennoNex.Material.ServiceDataContract.Wares;
 using cn.fennonex.desktop.fenxiao.service.business.block;
-using FennoNex.Material.ServiceDataContract.Order;
 using FennoNex.Material.ServiceDataContract.Funds;
 using FennoNex.Common.SOA;
 
@@ -14,7 +13,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.funds
     /// Registered as PAYIN under FundsBlock to top up the platform balance, and only a logged-on
     /// user may run it.
     /// </summary>
-    [FennoNex.Common.Extention.BusinessModule(Name = "PAYIN", UserLevel = model.user.UserLevel.LOGON, Description = "为平台储值", BlockType = typeof(block.FundsBlock))]
+    [BusinessModule(Name = "PAYIN", UserLevel = model.user.UserLevel.LOGON, Description = "为平台储值", BlockType = typeof(block.FundsBlock))]
     public class PayInModule : BusinessModule
     {
         protected override void Execute(object context)

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using cn.fennonex.desktop.fenxiao.service.business.block;
 using cn.fennonex.desktop.fenxiao.service.model.user;
-using JPay.Material.ServiceDataContract;
-using JPay.Material.ServiceDataContract.Wares;
+using FennoNex.Material.ServiceDataContract;
+using FennoNex.Material.ServiceDataContract.Wares;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.module.shop
 {

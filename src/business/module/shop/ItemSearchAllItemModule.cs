@@ -4,9 +4,6 @@ using Com.Elmero.Network.Soap.WsClient;
 using FennoNex.Material.ServiceDataContract;
 using FennoNex.Material.ServiceDataContract.Wares;
 using FennoNex.Material.ServiceDataContract.Category;
-using cn.fennonex.desktop.fenxiao.service.protocol.request.shop;
-using cn.fennonex.desktop.fenxiao.service.protocol.response.shop;
-using cn.fennonex.desktop.fenxiao.service.protocol.status;
 using cn.fennonex.desktop.fenxiao.service.business.block;
 using cn.fennonex.desktop.fenxiao.service.model;
 using FennoNex.Common.SOA;
@@ -17,7 +14,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.shop
     /// AllowMultipleInstance lets several searches run at once. The request selects the sale state:
     /// 0 all, 1 in the warehouse, 2 on sale.
     /// </summary>
-    [FennoNex.Common.Extention.BusinessModule(Name = "SEARCHALLITEM", UserLevel = model.user.UserLevel.LOGON, Description = "按商品类型搜索商品信息[0 所有 1 仓库中的商品 2 出售中的商品]", BlockType = typeof(block.ShopBlock), AllowMultipleInstance = true)]
+    [BusinessModule(Name = "SEARCHALLITEM", UserLevel = model.user.UserLevel.LOGON, Description = "按商品类型搜索商品信息[0 所有 1 仓库中的商品 2 出售中的商品]", BlockType = typeof(block.ShopBlock), AllowMultipleInstance = true)]
     public class ItemSearchAllItemModule : BusinessModule
     {
         protected override void Execute(object context)

@@ -1,11 +1,8 @@
-using cn.fennonex.desktop.fenxiao.service.business.attribute;
 using cn.fennonex.desktop.fenxiao.service.business.block;
-using cn.fennonex.desktop.fenxiao.service.common.logger;
-using cn.fennonex.desktop.fenxiao.service.controller;
 using cn.fennonex.desktop.fenxiao.service.model.user;
-using JPay.Common.SOA;
-using JPay.Material.ServiceDataContract;
-using JPay.Material.ServiceDataContract.Wares;
+using FennoNex.Common.SOA;
+using FennoNex.Material.ServiceDataContract;
+using FennoNex.Material.ServiceDataContract.Wares;
 using System;
 using System.Collections.Generic;
 

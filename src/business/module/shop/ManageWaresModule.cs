@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
-using FennoNex.Material.DomainModule.Person;
 using FennoNex.Material.DomainModule.Wares;
 using cn.fennonex.desktop.fenxiao.service.business.block;
-using FennoNex.Material.DomainModule.Trade;
 using FennoNex.Material.ServiceDataContract.Wares;
 using FennoNex.Material.ServiceDataContract;
 using cn.fennonex.desktop.fenxiao.service.business;
 using cn.fennonex.desktop.fenxiao.service.business.module;
 using FennoNex.Common.SOA;
-using cn.fennonex.desktop.fenxiao.service.business.module.module;
 using cn.fennonex.desktop.fenxiao.service.model.user;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.module.shop

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using cn.fennonex.desktop.fenxiao.service.business.block;
 using cn.fennonex.desktop.fenxiao.service.model.user;
-using cn.fennonex.desktop.fenxiao.service.util;
 using FennoNex.Common.SOA;
 using FennoNex.Material.ServiceDataContract;
 using FennoNex.Material.ServiceDataContract.Wares;

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using cn.fennonex.desktop.fenxiao.service.business.block;
 using cn.fennonex.desktop.fenxiao.service.model.user;
-using JPay.Common.SOA;
-using JPay.Material.ServiceDataContract;
-using JPay.Material.ServiceDataContract.Wares;
+using FennoNex.Common.SOA;
+using FennoNex.Material.ServiceDataContract;
+using FennoNex.Material.ServiceDataContract.Wares;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.module.shop
 {

@@ -1,6 +1,5 @@
 using FennoNex.Common.SOA;
 using FennoNex.Material.ServiceDataContract;
-using FennoNex.Material.DomainModule.Partner;
 using FennoNex.Material.ServiceDataContract.Template;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.module.shop
