@@ -46,8 +46,6 @@ namespace Service.Tests
         [BusinessEventHandler("SHOP", "SEARCHAPPLYOFFICIAL", typeof(BusinessExceptionEventArgs), "")] public void M2(object s, BusinessExceptionEventArgs e) { Record("SEARCHAPPLYOFFICIAL", e); }
         [BusinessEventHandler("SHOP", "TEMP_GET_BYID", typeof(BusinessModuleExecutedEventArgs), "")] public void N1(object s, BusinessModuleExecutedEventArgs e) { Record("TEMP_GET_BYID", e); }
         [BusinessEventHandler("SHOP", "TEMP_GET_BYID", typeof(BusinessExceptionEventArgs), "")] public void N2(object s, BusinessExceptionEventArgs e) { Record("TEMP_GET_BYID", e); }
-        [BusinessEventHandler("UserBlock", "QUERYINFO", typeof(BusinessModuleExecutedEventArgs), "")] public void O1(object s, BusinessModuleExecutedEventArgs e) { Record("QUERYINFO", e); }
-        [BusinessEventHandler("UserBlock", "QUERYINFO", typeof(BusinessExceptionEventArgs), "")] public void O2(object s, BusinessExceptionEventArgs e) { Record("QUERYINFO", e); }
     }
 
     [Collection("Engine")]
@@ -101,23 +99,30 @@ namespace Service.Tests
         }
 
         [Fact]
-        public void AddIsRefusedToAnUnpaidUser()
+        public void AddIsRefusedToAnUnpaidUserAndPublishesForASupplier()
         {
-            BusinessExceptionEventArgs failure = null;
-            EventHandler<BusinessExceptionEventArgs> listen = (s, e) => failure = e;
+            var parameters = new Dictionary<string, object> { { BusinessModuleParameterKeys.NIC_USERAPI_REQUEST_PARAMETER, new AddWaresRequest { Title = "green tea" } } };
+            var query = new Dictionary<string, object> { { "UserQueryRequest", new QueryUserInfoRequest() } };
             int received = service.Received.Count;
-            BusinessEngine.Default.ExceptionEvent += listen;
+            Assert.Contains("SHOP(ADD)已经受限于用户权限", ShopHandler.Instance.Refused("SHOP", "ADD", parameters).TraceDescription);
+            Assert.Equal(received, service.Received.Count);
+
+            fixture.WebService.Users[EngineFixture.UserName].UserLevel = 3;
             try
             {
-                BusinessEngine.Default.Execute("SHOP", "ADD", new Dictionary<string, object> { { BusinessModuleParameterKeys.NIC_USERAPI_REQUEST_PARAMETER, new AddWaresRequest() } }, this);
+                UserHandler.Instance.Executed("UserBlock", "QUERYINFO", query);
+                var results = ShopHandler.Instance.Executed("SHOP", "ADD", parameters).Results;
+
+                Assert.IsType<AddWaresResponse>(results[BusinessModuleParameterKeys.NIC_USERAPI_RESPONSE]);
+                Assert.Equal("green tea", results[BusinessModuleParameterKeys.COMMAND_EXECUTE_WAIT_MESSAGE]);
+                var sent = (AddWaresRequest)service.Received.Last().Value;
+                Assert.Equal(new[] { "green tea", EngineFixture.UserName, BusinessEngine.Default.CurrentContext.Token }, new[] { sent.Title, sent.UserName, sent.Token });
             }
             finally
             {
-                BusinessEngine.Default.ExceptionEvent -= listen;
+                fixture.WebService.Users[EngineFixture.UserName].UserLevel = 0;
+                UserHandler.Instance.Executed("UserBlock", "QUERYINFO", query);
             }
-
-            Assert.Contains("SHOP(ADD)已经受限于用户权限", failure.TraceDescription);
-            Assert.Equal(received, service.Received.Count);
         }
 
         [Fact]
