@@ -135,7 +135,7 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                     _ChinaAllCitiesDataInfoInstance = new ChinaAllCitiesDataSet();
 
                     string[] allResourceNames = Assembly.GetExecutingAssembly().GetManifestResourceNames();
-                    string dllName = allResourceNames.First(n => n.ToLower().IndexOf("ChinaAllCitiesDataInfo.xml") > -1);
+                    string dllName = allResourceNames.First(n => n.ToLower().IndexOf("chinaallcitiesdatainfo.xml") > -1);
                     var assembly = typeof(StaticFieldsFactory).Assembly;
                     Stream resourceStream = assembly.GetManifestResourceStream(dllName);
                     string strChinaAllCitiesDataInfo = string.Empty;
@@ -144,7 +144,7 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                         strChinaAllCitiesDataInfo = reader.ReadToEnd();
                     }
 
-                    strChinaAllCitiesDataInfo = strChinaAllCitiesDataInfo.Substring(strChinaAllCitiesDataInfo.IndexOf("<ArrayOfProvince>"), strChinaAllCitiesDataInfo.LastIndexOf("</ArrayOfProvince>") - strChinaAllCitiesDataInfo.IndexOf("<ArrayOfProvince>") + 1);
+                    strChinaAllCitiesDataInfo = strChinaAllCitiesDataInfo.Substring(strChinaAllCitiesDataInfo.IndexOf("<ArrayOfProvince>"), strChinaAllCitiesDataInfo.LastIndexOf("</ArrayOfProvince>") - strChinaAllCitiesDataInfo.IndexOf("<ArrayOfProvince>") + "</ArrayOfProvince>".Length);
 
                     var xml = XElement.Load(new StringReader(strChinaAllCitiesDataInfo), LoadOptions.None);
                     var provinces = xml.Element("ArrayOfProvince").Elements("Province");
@@ -218,7 +218,7 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                         strShopItem = reader.ReadToEnd();
                     }
 
-                    strShopItem = strShopItem.Substring(strShopItem.IndexOf("<ArrayOfProduct>"), strShopItem.LastIndexOf("</ArrayOfProduct>") - strShopItem.IndexOf("<ArrayOfProduct>") + 1);
+                    strShopItem = strShopItem.Substring(strShopItem.IndexOf("<ArrayOfProduct>"), strShopItem.LastIndexOf("</ArrayOfProduct>") - strShopItem.IndexOf("<ArrayOfProduct>") + "</ArrayOfProduct>".Length);
                     var xml = XElement.Load(new StringReader(strShopItem), LoadOptions.None);
                     var levels = xml.Element("ArrayOfItem_cat").Elements("Item_cat");
                     var levelOnes = xml.Element("ArrayOfMinistore_cat").Elements("Ministore_cat");
@@ -335,9 +335,9 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                         strShopItemPropXML = reader.ReadToEnd();
                     }
 
-                    strShopItemAllRelatedXML = strShopItemAllRelatedXML.Substring(strShopItemAllRelatedXML.IndexOf("<ArrayOfType>"), strShopItemAllRelatedXML.LastIndexOf("</ArrayOfType>") - strShopItemAllRelatedXML.IndexOf("<ArrayOfType>") + 1);
-                    strShopItemCatPropXML = strShopItemCatPropXML.Substring(strShopItemCatPropXML.IndexOf("<ArrayOfCatprop>"), strShopItemCatPropXML.LastIndexOf("</ArrayOfCatprop>") - strShopItemCatPropXML.IndexOf("<ArrayOfCatprop>") + 1);
-                    strShopItemPropXML = strShopItemPropXML.Substring(strShopItemPropXML.IndexOf("<ArrayOfCatprop>"), strShopItemPropXML.LastIndexOf("</ArrayOfCatprop>") - strShopItemPropXML.IndexOf("<ArrayOfCatprop>") + 1);
+                    strShopItemAllRelatedXML = strShopItemAllRelatedXML.Substring(strShopItemAllRelatedXML.IndexOf("<ArrayOfType>"), strShopItemAllRelatedXML.LastIndexOf("</ArrayOfType>") - strShopItemAllRelatedXML.IndexOf("<ArrayOfType>") + "</ArrayOfType>".Length);
+                    strShopItemCatPropXML = strShopItemCatPropXML.Substring(strShopItemCatPropXML.IndexOf("<ArrayOfCatprop>"), strShopItemCatPropXML.LastIndexOf("</ArrayOfCatprop>") - strShopItemCatPropXML.IndexOf("<ArrayOfCatprop>") + "</ArrayOfCatprop>".Length);
+                    strShopItemPropXML = strShopItemPropXML.Substring(strShopItemPropXML.IndexOf("<ArrayOfCatprop>"), strShopItemPropXML.LastIndexOf("</ArrayOfCatprop>") - strShopItemPropXML.IndexOf("<ArrayOfCatprop>") + "</ArrayOfCatprop>".Length);
 
                     XElement odXML = XElement.Load(new StringReader(strShopItemAllRelatedXML), LoadOptions.None);
                     XElement odXML1 = XElement.Load(new StringReader(strShopItemCatPropXML), LoadOptions.None);
@@ -433,9 +433,9 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                     {
                         strShopItemPropValueXML = reader.ReadToEnd();
                     }
-                    strShopItemAllRelatedXML = strShopItemAllRelatedXML.Substring(strShopItemAllRelatedXML.IndexOf("<ArrayOfType>"), strShopItemAllRelatedXML.LastIndexOf("</ArrayOfType>") - strShopItemAllRelatedXML.IndexOf("<ArrayOfType>") + 1);
-                    strShopItemCatPropXML = strShopItemCatPropXML.Substring(strShopItemCatPropXML.IndexOf("<ArrayOfCatprop>"), strShopItemCatPropXML.LastIndexOf("</ArrayOfCatprop>") - strShopItemCatPropXML.IndexOf("<ArrayOfCatprop>") + 1);
-                    strShopItemPropValueXML = strShopItemPropValueXML.Substring(strShopItemPropValueXML.IndexOf("<ArrayOfCatprop>"), strShopItemPropValueXML.LastIndexOf("</ArrayOfCatprop>") - strShopItemPropValueXML.IndexOf("<ArrayOfCatprop>") + 1);
+                    strShopItemAllRelatedXML = strShopItemAllRelatedXML.Substring(strShopItemAllRelatedXML.IndexOf("<ArrayOfType>"), strShopItemAllRelatedXML.LastIndexOf("</ArrayOfType>") - strShopItemAllRelatedXML.IndexOf("<ArrayOfType>") + "</ArrayOfType>".Length);
+                    strShopItemCatPropXML = strShopItemCatPropXML.Substring(strShopItemCatPropXML.IndexOf("<ArrayOfCatprop>"), strShopItemCatPropXML.LastIndexOf("</ArrayOfCatprop>") - strShopItemCatPropXML.IndexOf("<ArrayOfCatprop>") + "</ArrayOfCatprop>".Length);
+                    strShopItemPropValueXML = strShopItemPropValueXML.Substring(strShopItemPropValueXML.IndexOf("<ArrayOfCatprop>"), strShopItemPropValueXML.LastIndexOf("</ArrayOfCatprop>") - strShopItemPropValueXML.IndexOf("<ArrayOfCatprop>") + "</ArrayOfCatprop>".Length);
 
                     XElement odXML = XElement.Load(new StringReader(strShopItemAllRelatedXML), LoadOptions.None);
                     XElement odXML1 = XElement.Load(new StringReader(strShopItemCatPropXML), LoadOptions.None);
@@ -508,7 +508,7 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                         strShopItem = reader.ReadToEnd();
                     }
 
-                    strShopItem = strShopItem.Substring(strShopItem.IndexOf("<ArrayOfProvince>"), strShopItem.LastIndexOf("</ArrayOfProvince>") - strShopItem.IndexOf("<ArrayOfProvince>") + 1);
+                    strShopItem = strShopItem.Substring(strShopItem.IndexOf("<ArrayOfProvince>"), strShopItem.LastIndexOf("</ArrayOfProvince>") - strShopItem.IndexOf("<ArrayOfProvince>") + "</ArrayOfProvince>".Length);
                     var xml = XElement.Load(new StringReader(strShopItem), LoadOptions.None);
                     var provinceDatas = xml.Element("ArrayOfProvince").Elements("Province");
                     var cityDatas = xml.Element("ArrayOfCity").Elements("City");
@@ -553,7 +553,7 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                     {
                         strDistricList = reader.ReadToEnd();
                     }
-                    strDistricList = strDistricList.Substring(strDistricList.IndexOf("<ArrayOfDistrict>"), strDistricList.LastIndexOf("</ArrayOfDistrict>") - strDistricList.IndexOf("<ArrayOfDistrict>") + 1);
+                    strDistricList = strDistricList.Substring(strDistricList.IndexOf("<ArrayOfDistrict>"), strDistricList.LastIndexOf("</ArrayOfDistrict>") - strDistricList.IndexOf("<ArrayOfDistrict>") + "</ArrayOfDistrict>".Length);
 
                     var xml = XElement.Load(new StringReader(strDistricList), LoadOptions.None);
                     var districs = xml.Element("ArrayOfDistrict").Elements("District");
