@@ -57,14 +57,14 @@ namespace cn.fennonex.desktop.fenxiao.service.model.activecode
             get
             {
                 ActiveCodeStatus status = ActiveCodeStatus.UNKNOWN;
-                // Null is allowed and surrounding whitespace is trimmed. Only "1" (FRESH) and "0"
+                // Null is allowed and surrounding whitespace is trimmed. Only "0" (FRESH) and "1"
                 // (USED) are recognised; everything else is UNKNOWN.
                 switch (CodeStatusString == null ? null : CodeStatusString.Trim())
                 {
-                    case "1":
+                    case "0":
                         status = ActiveCodeStatus.FRESH;
                         break;
-                    case "0":
+                    case "1":
                         status = ActiveCodeStatus.USED;
                         break;
                     default:
@@ -74,8 +74,8 @@ namespace cn.fennonex.desktop.fenxiao.service.model.activecode
             }
             set
             {
-                // Stores the enum's underlying number as text; the getter maps back only "1" and
-                // "0".
+                // Stores the enum's underlying number as text; the getter maps back only "0" and
+                // "1".
                 CodeStatusString = ((int)value).ToString();
             }
         }
@@ -154,19 +154,18 @@ namespace cn.fennonex.desktop.fenxiao.service.model.activecode
         }
 
         /// <summary>
-        /// Each key has a fallback: an empty string, UNKNOWN or DateTime.MinValue. codetype and
-        /// codestatus must hold the boxed enum or its underlying integer, and usetime a DateTime,
-        /// or the casts throw.
+        /// Each key has a fallback: an empty string, which the typed views read as UNKNOWN or
+        /// DateTime.MinValue. The fields are strings, so they go to the string properties.
         /// </summary>
         public static ActiveCode ConvertQueryResponse(IDictionary<string, object> queryResponse)
         {
             ActiveCode code = new ActiveCode()
             {
                 CodeString = queryResponse.GetValueOrDefault("activecode", string.Empty) as string,
-                CodeType = (ActiveCodeType)queryResponse.GetValueOrDefault("codetype", ActiveCodeType.UNKNOWN),
-                CodeStatus = (ActiveCodeStatus)queryResponse.GetValueOrDefault("codestatus", ActiveCodeStatus.UNKNOWN),
+                CodeTypeString = queryResponse.GetValueOrDefault("codetype", string.Empty) as string,
+                CodeStatusString = queryResponse.GetValueOrDefault("codestatus", string.Empty) as string,
                 ActiveUser = queryResponse.GetValueOrDefault("usemember", string.Empty) as string,
-                ActiveDate = (DateTime)queryResponse.GetValueOrDefault("usetime", DateTime.MinValue)
+                ActiveDateString = queryResponse.GetValueOrDefault("usetime", string.Empty) as string
             };
             return code;
         }

@@ -75,8 +75,9 @@ namespace cn.fennonex.desktop.fenxiao.service.model.fund
             {
                 DateTime returnTime;
 
-                // Null or unparsable text gives DateTime.MinValue rather than throwing.
-                if (!DateTime.TryParse(AddTimeString, out returnTime))
+                // Reads the setter's 14-digit text, or any text DateTime.TryParse reads; null or
+                // unparsable text gives DateTime.MinValue rather than throwing.
+                if (!DateTime.TryParseExact(AddTimeString, "yyyyMMddHHmmss", null, System.Globalization.DateTimeStyles.None, out returnTime) && !DateTime.TryParse(AddTimeString, out returnTime))
                 {
                     returnTime = DateTime.MinValue;
                 }

@@ -293,8 +293,7 @@ namespace cn.fennonex.desktop.fenxiao.service.model.shop
         {
             get
             {
-                bool _Shelves;
-                return bool.TryParse(ShelvesString, out _Shelves) ? _Shelves : false;
+                return ShelvesString == "Y";
             }
             set
             {
@@ -363,12 +362,10 @@ namespace cn.fennonex.desktop.fenxiao.service.model.shop
         /// </summary>
         public static ShopItem ConvertQueryResponse(IDictionary<string, object> responseFields)
         {
-            // Dictionary keys here do not always match the response field names, e.g. "TBCID",
-            // "postFee", "postType", "wid" and "outerId".
             ShopItem _Item = new ShopItem();
 
             // An "as string" cast yields null when the entry holds a non-string value.
-            _Item.TbCid = responseFields.GetValueOrDefault("TBCID", string.Empty) as string;
+            _Item.TbCid = responseFields.GetValueOrDefault("tb_cid", string.Empty) as string;
             _Item.Props = responseFields.GetValueOrDefault("props", string.Empty) as string;
             _Item.Input_Pids = responseFields.GetValueOrDefault("input_pids", string.Empty) as string;
             _Item.Input_Str = responseFields.GetValueOrDefault("input_str", string.Empty) as string;
@@ -415,33 +412,33 @@ namespace cn.fennonex.desktop.fenxiao.service.model.shop
             // InvalidCastException.
             _Item.InPrice = (double)responseFields.GetValueOrDefault("inprice", 0);
             _Item.OutPrice = (double)responseFields.GetValueOrDefault("outprice", 0);
-            _Item.PostFee = responseFields.GetValueOrDefault("postFee", string.Empty) as string;
-            _Item.PostType = (int)responseFields.GetValueOrDefault("postType", 0);
+            _Item.PostFee = responseFields.GetValueOrDefault("post_fee", string.Empty) as string;
+            _Item.PostType = (int)responseFields.GetValueOrDefault("post_type", 0);
             // Replace removes every occurrence of the character, not just a trailing one, e.g.
             // "广东省" becomes "广东". The entry must be a string, or Replace is called on null.
-            _Item.Province = (responseFields.GetValueOrDefault("Province", string.Empty) as string).Replace("省", "");
+            _Item.Province = (responseFields.GetValueOrDefault("province", string.Empty) as string).Replace("省", "");
             // Same rule as Province: every occurrence of the character is removed.
-            _Item.City = (responseFields.GetValueOrDefault("City", string.Empty) as string).Replace("市", "");
+            _Item.City = (responseFields.GetValueOrDefault("city", string.Empty) as string).Replace("市", "");
             _Item.SContact = responseFields.GetValueOrDefault("scontact", string.Empty) as string;
             _Item.Title = responseFields.GetValueOrDefault("title", string.Empty) as string;
-            _Item.WId = responseFields.GetValueOrDefault("wid", string.Empty) as string;
+            _Item.WId = responseFields.GetValueOrDefault("waresid", string.Empty) as string;
             _Item.Owner = responseFields.GetValueOrDefault("owner", string.Empty) as string;
             // Needs a boxed bool. Storing it through Shelves writes "Y" or "N" into ShelvesString.
             _Item.Shelves = (bool)responseFields.GetValueOrDefault("shelves", false);
             _Item.Examine = (int)responseFields.GetValueOrDefault("examine", 0);
             // ToString turns any stored type into text, so a missing key yields "0", not an empty
             // string. A key present with a null value throws.
-            _Item.Outer_Id = responseFields.GetValueOrDefault("outerId", 0).ToString();
+            _Item.Outer_Id = responseFields.GetValueOrDefault("outer_id", 0).ToString();
             // Same rule as Outer_Id: a missing key yields "0".
             _Item.Skuprops = responseFields.GetValueOrDefault("skuprops", 0).ToString();
             _Item.Skupropnames = responseFields.GetValueOrDefault("skupropnames", 0).ToString();
 
             // Stays null when the key is missing or holds another collection type, so readers of
             // SkuList must allow null.
-            _Item.SkuList = responseFields.GetValueOrDefault("skulist", null) as ObservableCollection<SkuItem>;
+            _Item.SkuList = responseFields.GetValueOrDefault("skulists", null) as ObservableCollection<SkuItem>;
 
             // Same null rule as SkuList.
-            _Item.TemplateList = responseFields.GetValueOrDefault("templatelist", null) as ObservableCollection<TemplateItem>; 
+            _Item.TemplateList = responseFields.GetValueOrDefault("templatelists", null) as ObservableCollection<TemplateItem>; 
 
             return _Item;
         }

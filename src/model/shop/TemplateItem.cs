@@ -20,11 +20,10 @@ namespace cn.fennonex.desktop.fenxiao.service.model.shop
         public String TempName { get; set; }
 
         /// <summary>
-        /// Both this and TempValuation map "temp_valuation". This string is the backing store, and
-        /// XmlIgnore keeps both out of the XML.
+        /// Both this and TempValuation map "temp_valuation". This string is the backing store and
+        /// the only one of the two in the XML.
         /// </summary>
-        [XmlIgnore]
-        [MireVoResponseField("temp_valuation", typeof(Int32), false, false, "", false, false, false)]
+        [MireVoResponseField("temp_valuation", typeof(String), false, false, "", false, false, false, SkipOutput = true)]
         public String TempValuationString { get; set; }
 
         [XmlIgnore]

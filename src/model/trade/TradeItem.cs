@@ -64,12 +64,12 @@ namespace cn.fennonex.desktop.fenxiao.service.model.trade
         [XmlIgnore]
         public int PostWay
         {
-            // Returns the number only when PostWayString holds integer text; any other text, null
-            // or empty gives 0.
+            // Returns the number when PostWayString holds integer text, 1 to 3 for the setter's
+            // 平邮/快递/EMS; any other text, null or empty gives 0.
             get
             {
                 int n;
-                return int.TryParse(PostWayString, out n) ? n : 0;
+                return int.TryParse(PostWayString, out n) ? n : Array.IndexOf(new[] { "平邮", "快递", "EMS" }, PostWayString) + 1;
             }
             set
             {

@@ -233,7 +233,7 @@ namespace cn.fennonex.desktop.fenxiao.service.model.trade
         {
             return new TraderfItem
                        {
-                           Type = (int)responseFields.GetValueOrDefault("orderid", 0),
+                           Type = (int)responseFields.GetValueOrDefault("type", 0),
                            Seller = responseFields.GetValueOrDefault("seller", string.Empty) as string,
                            Ordertype = (int)responseFields.GetValueOrDefault("ordertype", 0),
                             Reason = responseFields.GetValueOrDefault("reason",string.Empty) as string,
