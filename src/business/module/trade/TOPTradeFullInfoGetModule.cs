@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Top.Api.Domain;
 using System.ServiceModel;
 using cn.fennonex.desktop.fenxiao.service.business.block;
-using cn.fennonex.desktop.fenxiao.service.logs;
 using cn.fennonex.desktop.fenxiao.service.model.user;
 using cn.fennonex.desktop.fenxiao.service.model.trade;
 using cn.fennonex.desktop.fenxiao.service.utils;
@@ -37,7 +36,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
 
                         // A new TOP client is made per call from the app key and secret held in
                         // GlobalParameters.
-                        Top.Api.ITopClient client = new Top.Api.DefaultTopClient(GlobalParameters.TAOBAO_API_URL, GlobalParameters.TAOBAO_API_KEY, GlobalParameters.TAOBAO_API_SECRET);
+                        Top.Api.ITopClient client = new Top.Api.DefaultTopClient(GlobalParameters.TAOBAO_API_URL, GlobalParameters.MIREVO_TAOBAO_APPKEY, GlobalParameters.MIREVO_TAOBAO_APPSECRET);
                         Top.Api.Request.TradeFullinfoGetRequest request = new Top.Api.Request.TradeFullinfoGetRequest();
 
                         // Only these fields come back. orders.status feeds the per-order check,

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using cn.fennonex.desktop.fenxiao.service.business.block;
-using cn.fennonex.desktop.fenxiao.service.exception;
 using cn.fennonex.desktop.fenxiao.service.utils;
 using Top.Api;
 using Top.Api.Request;
