@@ -5,21 +5,17 @@
 // missing. Nothing of the real back end is rebuilt beyond that.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Security;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading;
 
 namespace StandIns
 {
-    public class MireVoStandIn : IDisposable
+    public class MireVoStandIn : HttpStandIn
     {
         public const string DefaultUrl = "http://127.0.0.1:47312/";
-
-        private readonly HttpListener listener = new HttpListener();
 
         /// <summary>The key the sign is checked with: the client's IConfigUtils.GETKEY.</summary>
         public string SignKey { get; set; }
@@ -28,50 +24,22 @@ namespace StandIns
         public List<KeyValuePair<string, Dictionary<string, string>>> Received { get; private set; }
 
         public MireVoStandIn(string url, string signKey)
+            : base(url)
         {
             SignKey = signKey;
             Received = new List<KeyValuePair<string, Dictionary<string, string>>>();
-            listener.Prefixes.Add(url);
         }
 
         public static MireVoStandIn Start(string signKey, string url = DefaultUrl)
         {
             var service = new MireVoStandIn(url, signKey);
-            service.listener.Start();
-            new Thread(service.Listen) { IsBackground = true }.Start();
+            service.Listen();
             return service;
         }
 
-        public void Dispose()
+        protected override void Serve(HttpListenerContext context)
         {
-            listener.Close();
-        }
-
-        private void Listen()
-        {
-            while (listener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = listener.GetContext();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                ThreadPool.QueueUserWorkItem(_ => Serve(context));
-            }
-        }
-
-        private void Serve(HttpListenerContext context)
-        {
-            string body;
-            using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-            {
-                body = reader.ReadToEnd();
-            }
-            var form = body.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries)
+            var form = ReadBody(context).Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries)
                 .Select(pair => pair.Split(new[] { '=' }, 2))
                 .ToDictionary(pair => pair[0], pair => pair.Length > 1 ? Uri.UnescapeDataString(pair[1]) : "");
             string service = context.Request.QueryString["s"] ?? "";
@@ -92,11 +60,7 @@ namespace StandIns
                     context.Response.StatusCode = 404;
                 }
             }
-            byte[] bytes = Encoding.UTF8.GetBytes(xml == null ? "" : "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n" + xml);
-            context.Response.ContentType = "text/xml; charset=utf-8";
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
+            Reply(context, xml == null ? "" : "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n" + xml);
         }
 
         /// <summary>The client's sign rule: lower hex MD5 (UTF-8) of the sorted non-empty pairs joined by "&amp;", then the key.</summary>

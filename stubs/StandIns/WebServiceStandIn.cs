@@ -5,13 +5,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Security;
-using System.Text;
-using System.Threading;
 using System.Xml.Linq;
 using FennoNex.Common.SOA;
 using FennoNex.Common.Util;
@@ -19,7 +16,7 @@ using FennoNex.Material.DomainModule;
 
 namespace StandIns
 {
-    public class WebServiceStandIn : IDisposable
+    public class WebServiceStandIn : HttpStandIn
     {
         public const string DefaultUrl = "http://127.0.0.1:47311/";
 
@@ -27,7 +24,6 @@ namespace StandIns
             .Where(t => t.IsPublic && t.IsClass && t.Namespace != null && t.Namespace.StartsWith("FennoNex.Material."))
             .ToArray();
 
-        private readonly HttpListener listener = new HttpListener();
         private int nextUserId = 1000;
 
         /// <summary>The key the sign is checked with; the same value as the client's.</summary>
@@ -40,61 +36,29 @@ namespace StandIns
         public List<KeyValuePair<string, object>> Received { get; private set; }
 
         public WebServiceStandIn(string url)
+            : base(url)
         {
             SignKey = "YOUR_SIGN_KEY";
             Users = new Dictionary<string, UserInfo>();
             Received = new List<KeyValuePair<string, object>>();
-            listener.Prefixes.Add(url);
         }
 
         public static WebServiceStandIn Start(string url = DefaultUrl)
         {
             var service = new WebServiceStandIn(url);
-            service.listener.Start();
-            new Thread(service.Listen) { IsBackground = true }.Start();
+            service.Listen();
             return service;
         }
 
-        public void Dispose()
+        protected override void Serve(HttpListenerContext context)
         {
-            listener.Close();
-        }
-
-        private void Listen()
-        {
-            while (listener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = listener.GetContext();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                ThreadPool.QueueUserWorkItem(_ => Serve(context));
-            }
-        }
-
-        private void Serve(HttpListenerContext context)
-        {
-            string body;
-            using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-            {
-                body = reader.ReadToEnd();
-            }
-            var requestXml = XDocument.Parse(body).Descendants().First(e => e.Name.LocalName == "requestXML").Value;
+            var requestXml = XDocument.Parse(ReadBody(context)).Descendants().First(e => e.Name.LocalName == "requestXML").Value;
             string envelope =
                 "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>" +
                 "<RequestDealResponse xmlns=\"http://tempuri.org/\"><RequestDealResult>" +
                 SecurityElement.Escape(RequestDeal(requestXml)) +
                 "</RequestDealResult></RequestDealResponse></s:Body></s:Envelope>";
-            byte[] bytes = Encoding.UTF8.GetBytes(envelope);
-            context.Response.ContentType = "text/xml; charset=utf-8";
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
+            Reply(context, envelope);
         }
 
         /// <summary>Answers one serialized Request with a serialized Response.</summary>
