@@ -86,7 +86,8 @@ namespace FennoNex.Common.Util
     /// </summary>
     public static class XMLSerializer
     {
-        private static readonly Type[] ContractTypes = typeof(XMLSerializer).Assembly.GetTypes()
+        /// <summary>The public contract types (FennoNex.Material.*), also what the service stand-in answers with.</summary>
+        internal static readonly Type[] ContractTypes = typeof(XMLSerializer).Assembly.GetTypes()
             .Where(t => t.IsPublic && t.IsClass && !t.IsAbstract && t.Namespace != null
                 && t.Namespace.StartsWith("FennoNex.Material.") && t.GetConstructor(Type.EmptyTypes) != null)
             .ToArray();

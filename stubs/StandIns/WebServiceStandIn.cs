@@ -20,9 +20,7 @@ namespace StandIns
     {
         public const string DefaultUrl = "http://127.0.0.1:47311/";
 
-        private static readonly Type[] ContractTypes = typeof(UserInfo).Assembly.GetTypes()
-            .Where(t => t.IsPublic && t.IsClass && t.Namespace != null && t.Namespace.StartsWith("FennoNex.Material."))
-            .ToArray();
+        private static readonly Type[] ContractTypes = XMLSerializer.ContractTypes;
 
         private int nextUserId = 1000;
 
