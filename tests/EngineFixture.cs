@@ -138,6 +138,13 @@ namespace Service.Tests
             return failure;
         }
 
+        /// <summary>The value of a property of a request or response, or null when its class has no such property.</summary>
+        public static object Property(object target, string name)
+        {
+            var property = target.GetType().GetProperty(name);
+            return property == null ? null : property.GetValue(target);
+        }
+
         public void DeatchHandlers()
         {
             BusinessEngine.Default.AutoDetachHandler(this);

@@ -78,12 +78,6 @@ namespace Service.Tests
             yield return new object[] { "TEMP_GET_BYID", "QueryTemplateByIdRequest", new QueryTemplateByIdRequest(), "QueryTemplateByIdResponse", typeof(QueryTemplateByIdResponse), "QueryTemplateById", true };
         }
 
-        private static object Property(object request, string name)
-        {
-            var property = request.GetType().GetProperty(name);
-            return property == null ? null : property.GetValue(request);
-        }
-
         [Theory]
         [MemberData(nameof(Modules))]
         public void ModuleSendsItsRequestAndReportsTheResponse(string module, string key, object request, string resultKey, Type resultType, string requestType, bool sessionUser)
@@ -94,8 +88,8 @@ namespace Service.Tests
             Assert.Equal(requestType, service.Received.Last().Key);
             Assert.IsType(request.GetType(), service.Received.Last().Value);
             var context = BusinessEngine.Default.CurrentContext;
-            Assert.Equal(sessionUser ? context.UserName : Property(request, "UserName"), Property(service.Received.Last().Value, "UserName"));
-            Assert.Equal(sessionUser ? context.Token : Property(request, "Token"), Property(service.Received.Last().Value, "Token"));
+            Assert.Equal(sessionUser ? context.UserName : Recorder.Property(request, "UserName"), Recorder.Property(service.Received.Last().Value, "UserName"));
+            Assert.Equal(sessionUser ? context.Token : Recorder.Property(request, "Token"), Recorder.Property(service.Received.Last().Value, "Token"));
         }
 
         [Fact]

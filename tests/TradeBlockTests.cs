@@ -73,11 +73,6 @@ namespace Service.Tests
             yield return new object[] { "TRADESEND", GlobalParameters.SEND_GOODS_REQUEST, typeof(SendGoodsRequest), GlobalParameters.SEND_GOODS, typeof(SendGoodsResponse), RequestType.SendGoods.Name };
         }
 
-        private static object Property(object target, string name)
-        {
-            return target.GetType().GetProperty(name).GetValue(target);
-        }
-
         [Theory]
         [MemberData(nameof(Modules))]
         public void ModuleSendsItsRequestAsTheLoggedOnUserAndReportsTheResponse(string module, string parameterKey, Type requestClass, string resultKey, Type responseClass, string requestType)
@@ -92,8 +87,8 @@ namespace Service.Tests
             Assert.IsType(responseClass, executed.Results[resultKey]);
             object sent = service.Received.Skip(before).Single(r => r.Key == requestType).Value;
             Assert.IsType(requestClass, sent);
-            Assert.Equal(EngineFixture.UserName, Property(sent, "UserName"));
-            Assert.Equal(BusinessEngine.Default.CurrentContext.Token, Property(sent, "Token"));
+            Assert.Equal(EngineFixture.UserName, Recorder.Property(sent, "UserName"));
+            Assert.Equal(BusinessEngine.Default.CurrentContext.Token, Recorder.Property(sent, "Token"));
         }
 
         [Fact]

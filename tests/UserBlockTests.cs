@@ -125,8 +125,8 @@ namespace Service.Tests
 
             Assert.IsType(resultType, results[resultKey]);
             object sent = fixture.WebService.Received.Last().Value;
-            Assert.Equal(EngineFixture.UserName, requestType.GetProperty("UserName").GetValue(sent));
-            Assert.Equal(BusinessEngine.Default.CurrentContext.Token, requestType.GetProperty("Token").GetValue(sent));
+            Assert.Equal(EngineFixture.UserName, Recorder.Property(sent, "UserName"));
+            Assert.Equal(BusinessEngine.Default.CurrentContext.Token, Recorder.Property(sent, "Token"));
         }
 
         [Fact]
