@@ -75,7 +75,7 @@ namespace Service.Tests
         [Fact]
         public void ShopItemConvertsItsFields()
         {
-            var skus = new ObservableCollection<SkuItem>();
+            var skus = new ObservableCollection<SkuItem> { new SkuItem { SkuPropnames = "%E7%99%BD%E8%89%B2" } };
             var templates = new ObservableCollection<TemplateItem>();
             var item = ShopItem.ConvertQueryResponse(new Dictionary<string, object>
             {
@@ -96,6 +96,8 @@ namespace Service.Tests
             Assert.Equal(2, item.Examine);
             Assert.Equal(new[] { "OUT-1", "1627207:28320", "颜色分类:白色" }, new[] { item.Outer_Id, item.Skuprops, item.Skupropnames });
             Assert.Same(skus, item.SkuList);
+            item.InitFields();
+            Assert.Equal("白色", item.SkuList.Single().SkuPropnames);
             Assert.Same(templates, item.TemplateList);
             Assert.Equal("", item.Desc);
         }
@@ -162,7 +164,7 @@ namespace Service.Tests
             Assert.Equal(new[] { "O2", "20002", "33", "平邮" }, new[] { converted.Orderid, converted.BuyerQQ, converted.TotalPrice, converted.PostWayString });
             Assert.Equal(1, converted.PostWay);
             Assert.Equal(new[] { Time, Time.AddHours(1), Time.AddDays(1) }, new[] { converted.AddTime, converted.DgTime, converted.TradeTime });
-            Assert.StartsWith("交易默认", converted.StatusDesc);
+            Assert.Equal("交易默认", converted.StatusDesc);
         }
 
         [Fact]

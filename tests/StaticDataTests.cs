@@ -127,9 +127,10 @@ namespace Service.Tests
         }
 
         [Fact]
-        public void GetAreaIdByCityFindsTheProvincesAreaId()
+        public void GetAreaIdByCityFindsTheCitysAreaId()
         {
             Assert.Equal(440100L, StaticFieldsFactory.getAreaIdByCity("广州"));
+            Assert.Equal(440300L, StaticFieldsFactory.getAreaIdByCity("深圳市"));
             Assert.Equal(0L, StaticFieldsFactory.getAreaIdByCity("上海"));
         }
 

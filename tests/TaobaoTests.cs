@@ -34,7 +34,7 @@ namespace Service.Tests
             this.fixture = fixture;
             DefaultTopClient.Trades[7001] = new Trade
             {
-                Status = "TRADE_NO_CREATE_PAY", Orders = new List<Order> { new Order { Status = "WAIT_BUYER_PAY" } },
+                Status = "TRADE_NO_CREATE_PAY", Orders = new List<Order> { new Order { Status = "WAIT_BUYER_PAY" }, new Order { Status = "WAIT_BUYER_PAY" } },
                 ReceiverName = "李四", ReceiverState = "浙江省", ReceiverCity = "杭州市", ReceiverDistrict = "西湖区",
                 ReceiverZip = "310000", ReceiverAddress = "文三路1号", BuyerMemo = "周末送", ReceiverMobile = "13900000000"
             };

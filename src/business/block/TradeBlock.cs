@@ -1,4 +1,5 @@
 using cn.fennonex.desktop.fenxiao.service.model.user;
+using cn.fennonex.desktop.fenxiao.service.business.module.trade;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.block
 {

@@ -99,12 +99,11 @@ namespace cn.fennonex
                         {
                             if (v != null)
                             {
-                                // Only an ObservableCollection<IMireVoResponseListFieldItem> or a
-                                // subclass matches. A collection typed with a concrete item class
-                                // is not recursed, because generic classes are not covariant.
-                                if (v is System.Collections.ObjectModel.ObservableCollection<IMireVoResponseListFieldItem>)
+                                // IEnumerable<T> is covariant, so a collection typed with a
+                                // concrete item class matches and its items are recursed.
+                                if (v is IEnumerable<IMireVoResponseListFieldItem>)
                                 {
-                                    System.Collections.ObjectModel.ObservableCollection<IMireVoResponseListFieldItem> list = v as System.Collections.ObjectModel.ObservableCollection<IMireVoResponseListFieldItem>;
+                                    IEnumerable<IMireVoResponseListFieldItem> list = v as IEnumerable<IMireVoResponseListFieldItem>;
                                     foreach (var lo in list)
                                     {
                                         InitFields(lo);

@@ -217,10 +217,9 @@ namespace cn.fennonex.desktop.fenxiao.service.model.trade
                 // Any non-zero Rfstatus is shown as "未付款", whatever its value.
                 var sbRfStatus = Rfstatus == 0 ? string.Empty : "未付款";
 
-                // The comma is always present, so an Rfstatus of 0 leaves a trailing comma. For
-                // example, status 4 with Rfstatus 1 gives "交易撤销,未付款", and status 0 with Rfstatus 0
-                // gives "交易正常,".
-                return string.Format("{0},{1}", sbCode, sbRfStatus);
+                // The comma only joins the two parts. For example, status 4 with Rfstatus 1 gives
+                // "交易撤销,未付款", and status 0 with Rfstatus 0 gives "交易正常".
+                return Rfstatus == 0 ? sbCode : string.Format("{0},{1}", sbCode, sbRfStatus);
             }
         }
 

@@ -9,6 +9,7 @@ using FennoNex.Material.DomainModule;
 using cn.fennonex.desktop.fenxiao.service.protocol.response;
 using cn.fennonex.desktop.fenxiao.service.business.block;
 using cn.fennonex.desktop.fenxiao.service.model.user;
+using cn.fennonex.desktop.fenxiao.service.protocol.request.funds;
 using cn.fennonex.desktop.fenxiao.service.protocol.response.funds;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.module.funds

@@ -4,6 +4,7 @@ using Com.Elmero.Network.Soap.WsClient;
 using FennoNex.Material.ServiceDataContract;
 using FennoNex.Material.ServiceDataContract.Wares;
 using cn.fennonex.desktop.fenxiao.service.business.block;
+using FennoNex.Material.ServiceDataContract.Order;
 using FennoNex.Material.ServiceDataContract.Funds;
 using FennoNex.Common.SOA;
 

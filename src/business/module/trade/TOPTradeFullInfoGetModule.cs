@@ -69,22 +69,22 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                                         if (response.IsError)
                                         {
                                             moduleResult = BusinessModuleExecuteResult.ERROR_STATUS;
-                                            executeReuslts.Add(GlobalParameters.QUERY_TRADE_TAOBAO_MSG, response.SubErrMsg);
-                                            executeReuslts.Add(GlobalParameters.QUERY_TRADE_TAOBAO_CODE, response.ErrCode);
+                                            executeReuslts[GlobalParameters.QUERY_TRADE_TAOBAO_MSG] = response.SubErrMsg;
+                                            executeReuslts[GlobalParameters.QUERY_TRADE_TAOBAO_CODE] = response.ErrCode;
                                         }
                                         else
                                         {
                                             // Arguments follow the constructor's order: name,
                                             // state, city, district, zip, address, memo, mobile.
                                             // Reordering silently swaps fields.
-                                            executeReuslts.Add(GlobalParameters.QUERY_TRADE_RESULT, new TOPSimpleTradeItem(response.Trade.ReceiverName,
+                                            executeReuslts[GlobalParameters.QUERY_TRADE_RESULT] = new TOPSimpleTradeItem(response.Trade.ReceiverName,
                                             response.Trade.ReceiverState,
                                             response.Trade.ReceiverCity,
                                             response.Trade.ReceiverDistrict,
                                             response.Trade.ReceiverZip,
                                             response.Trade.ReceiverAddress,
                                             response.Trade.BuyerMemo,
-                                            response.Trade.ReceiverMobile));
+                                            response.Trade.ReceiverMobile);
                                         }
                                     }
                                     else
@@ -92,8 +92,8 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                                         moduleResult = BusinessModuleExecuteResult.ERROR_STATUS;
                                         // User-facing text. ErrCode is passed along even though
                                         // this rejection is decided locally.
-                                        executeReuslts.Add(GlobalParameters.QUERY_TRADE_TAOBAO_MSG, "订单状态需为 “等待付款”");
-                                        executeReuslts.Add(GlobalParameters.QUERY_TRADE_TAOBAO_CODE, response.ErrCode);
+                                        executeReuslts[GlobalParameters.QUERY_TRADE_TAOBAO_MSG] = "订单状态需为 “等待付款”";
+                                        executeReuslts[GlobalParameters.QUERY_TRADE_TAOBAO_CODE] = response.ErrCode;
                                     }
                                 }
                             }

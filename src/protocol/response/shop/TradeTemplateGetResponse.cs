@@ -22,7 +22,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.response.shop
         /// <summary>
         /// Holds the raw temp_valuation text. TempValuation is the numeric view of the same value.
         /// </summary>
-        [MireVoResponseField("temp_valuation", typeof(string), SkipOutput = true, AllowNull = true)]
+        [MireVoResponseField("temp_valuation", typeof(string), SkipOutput = true)]
         public string TempValuationString { get; set; }
 
         /// <summary>
