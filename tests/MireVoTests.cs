@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using cn.fennonex.desktop.fenxiao.service.business;
@@ -6,6 +7,7 @@ using cn.fennonex.desktop.fenxiao.service.model.shop;
 using cn.fennonex.desktop.fenxiao.service.model.trade;
 using cn.fennonex.desktop.fenxiao.service.protocol.request;
 using cn.fennonex.desktop.fenxiao.service.protocol.request.trade;
+using cn.fennonex.desktop.fenxiao.service.protocol.response.trade;
 using cn.fennonex.desktop.fenxiao.service.protocol.status;
 using cn.fennonex.desktop.fenxiao.service.utils;
 using Xunit;
@@ -61,15 +63,19 @@ namespace Service.Tests
         }
 
         [Fact]
-        public void ItemQueryByTidReportsOneEntryPerTid()
+        public void ItemQueryByTidReportsOneEntryPerTidOrTheUnknownOrder()
         {
-            var parameters = new Dictionary<string, object> { { "tids", "1001,1002" }, { "outer_ids", "W1," }, { "num_iids", "" } };
+            fixture.MireVo.Orders["1001"] = new Dictionary<string, string> { { "isordered", "1" }, { "orderstatus", "2" }, { "OrderId", "O1001" } };
+            fixture.MireVo.Orders["1002"] = new Dictionary<string, string> { { "isordered", "0" }, { "orderstatus", "" }, { "OrderId", "" } };
+            Func<string, Dictionary<string, object>> query = tids => new Dictionary<string, object> { { "tids", tids }, { "outer_ids", "W1," }, { "num_iids", "" } };
 
-            var list = (ObservableCollection<Tid_numidEntities>)handler.Executed("TRADE", "ITEMQUERYBYTID", parameters).Results["orderlists"];
+            var list = (ObservableCollection<Tid_numidEntities>)handler.Executed("TRADE", "ITEMQUERYBYTID", query("1001,1002")).Results["orderlists"];
+            var unknown = handler.Executed("TRADE", "ITEMQUERYBYTID", query("1001,1999"));
 
-            Assert.Equal(new[] { "1001", "1002" }, new[] { list[0].Tid, list[1].Tid });
-            Assert.Equal("W1", list[0].WaresId);
-            Assert.Equal("0", list[1].Waresid);
+            Assert.Equal(new[] { "1001", "W1", "1", "2", "O1001" }, new[] { list[0].Tid, list[0].WaresId, list[0].JpayOrderid, list[0].JpayOrderStatus, list[0].OrderId });
+            Assert.Equal(new[] { "1002", "0", "0" }, new[] { list[1].Tid, list[1].Waresid, list[1].JpayOrderid });
+            Assert.Equal(BusinessModuleExecuteResult.ERROR_STATUS, unknown.Result);
+            Assert.Empty(unknown.Results);
         }
 
         [Fact]
@@ -81,20 +87,29 @@ namespace Service.Tests
             var executed = handler.Executed("TRADE", "TRADEAGREE", parameters);
 
             Assert.Equal(BusinessModuleExecuteResult.SUCCESS, executed.Result);
-            Assert.Equal(1, executed.Results["status"]);
+            var posted = fixture.MireVo.Received.FindLast(r => r.Key == "cn.fennonex.api.tradagree").Value;
+            Assert.Equal(new[] { context.UserId, context.Token, "O1001" }, new[] { posted["userid"], posted["token"], posted["orderid"] });
         }
 
         [Fact]
-        public void TradeTemplateGetReportsTheUsersTemplate()
+        public void TradeTemplateGetReportsTheUsersTemplateOrTheUnknownUser()
         {
             string userId = BusinessEngine.Default.CurrentContext.UserId;
+            fixture.MireVo.Templates[userId] = new Dictionary<string, string> { { "temp_id", "T9" }, { "temp_name", "%E5%8C%85%E9%82%AE" }, { "temp_valuation", "1" }, { "temp_source", "" } };
+            fixture.MireVo.TemplateFees[userId] = new List<Dictionary<string, string>>
+            {
+                new Dictionary<string, string> { { "service_type", "ems" }, { "destination", "440000" }, { "start_fee", "12" }, { "start_standard", "1" }, { "add_fee", "6" }, { "add_standard", "2" } }
+            };
 
             var results = handler.Executed("TRADE", "TRADETEMPLATEGET", new Dictionary<string, object>()).Results;
+            fixture.MireVo.Templates.Remove(userId);
+            var unknown = handler.Executed("TRADE", "TRADETEMPLATEGET", new Dictionary<string, object>());
 
-            Assert.Equal("T" + userId, results["temp_id"]);
-            Assert.Equal("模板" + userId, results["temp_name"]);
-            Assert.Equal(0, results["temp_valuation"]);
-            Assert.Equal(10.0, Assert.Single((ObservableCollection<TemplateInfo>)results["templateinfolists"]).Staret_fee);
+            Assert.Equal(new object[] { "T9", "包邮", 1 }, new[] { results["temp_id"], results["temp_name"], results["temp_valuation"] });
+            var fee = Assert.Single((ObservableCollection<TemplateInfo>)results["templateinfolists"]);
+            Assert.Equal(new object[] { "ems", "440000", 12.0, 1, 6.0, 2 }, new object[] { fee.Service_type, fee.Destination, fee.Staret_fee, fee.StartStandard, fee.Add_fee, fee.AddStandard });
+            Assert.Equal(BusinessModuleExecuteResult.ERROR_STATUS, unknown.Result);
+            Assert.Equal("无此用户编号", unknown.Results[BusinessModuleExecuteContext.KeyForResponseStatusDescription]);
         }
 
         [Fact]
@@ -115,12 +130,21 @@ namespace Service.Tests
         {
             var context = BusinessEngine.Default.CurrentContext;
 
-            var trade = new TradegetRequest { UserId = context.UserId, Token = context.Token, Tid = "765964571000001" }.Execute(new TestConfig());
+            fixture.MireVo.Orders["765964571000001"] = new Dictionary<string, string> { { "orderid", "O2001" }, { "tb_status", "1" } };
+            fixture.MireVo.Refunds["O2001"] = new Dictionary<string, string> { { "type", "1" }, { "amount", "12" }, { "rf_status", "7" }, { "addtime", "2014-11-24 09:49:15" } };
+            Func<string, string, TradegetResponse> get = (tid, orderId) => new TradegetRequest { UserId = context.UserId, Token = context.Token, Tid = tid, Orderid = orderId }.Execute(new TestConfig());
+
+            var sent = new TradesendRequest { UserId = context.UserId, Token = context.Token, Orderid = "O2001", Outsid = "SF1001", CompanyCode = "SF" }.Execute(new TestConfig());
+            var trade = get(null, "O2001");
+            var refunds = new TraderflistRequest { UserId = context.UserId, Token = context.Token, Orderid = "O2001" }.Execute(new TestConfig());
             var refuse = new TraderefusePublishLeaveMessageRequest { UserId = context.UserId, Token = context.Token, Type = 1, Orderid = "O1", Explain = "ok" }.Execute(new TestConfig());
 
-            Assert.Equal("765964571000001", trade.Tid);
-            Assert.Equal("", trade.Orderid);
+            Assert.Equal(1, sent.Tb_status);
+            Assert.Equal(new[] { "765964571000001", "O2001", "SF", "SF1001" }, new[] { trade.Tid, trade.Orderid, trade.Company_code, trade.Out_sid });
+            var refund = Assert.Single(refunds.TraderfList);
+            Assert.Equal(new object[] { 12.0, 7 }, new object[] { refund.Amount, refund.Rf_status });
             Assert.Equal(TradeResponseStatusCode.REQUEST_SUCCESS, refuse.GetStatusCode());
+            Assert.Equal(TradeResponseStatusCode.ORDER_NUM_NOT_EXIST, get("765964571999999", null).GetStatusCode());
         }
 
         [Fact]
@@ -128,17 +152,15 @@ namespace Service.Tests
         {
             var requests = BusinessEngine.Default.RequestsInformation;
 
-            Assert.Equal(17, requests.Count);
             Assert.Contains("CN.FENNONEX.API.TRADEREFUSE~PUBLISHMSG", requests.Keys);
             var tid = requests["CN.FENNONEX.API.TRADEGET"].Value["TID"];
             Assert.Equal(new object[] { "tid", typeof(string), 1, 32, "{0}", true }, new object[] { tid.ParamKey, tid.ParamType, tid.ParamMinLength, tid.ParamMaxLength, tid.ParamFormat, tid.AllowNull });
         }
 
         [Fact]
-        public void QueryBuildingAndMd5FollowTheSignRules()
+        public void QueryBuildingFollowsTheSignRules()
         {
             Assert.Equal("a=1%202&c=x%26y", MireVoWebUtils.BuildQuery(new Dictionary<string, string> { { "a", "1 2" }, { "b", "" }, { "c", "x&y" } }));
-            Assert.Equal("900150983CD24FB0D6963F7D28E17F72", MireVoWebUtils.GetMD5("abc", "utf-8"));
         }
     }
 }

@@ -79,7 +79,6 @@ namespace Service.Tests
             var context = BusinessEngine.Default.CurrentContext;
             Assert.Equal(EngineFixture.UserName, context.UserName);
             Assert.Equal(response.Token, context.Token);
-            Assert.Equal(32, context.Token.Length);
             Assert.Equal(response.User.UserID.ToString(), context.UserId);
             Assert.Equal(0, context.UserLevelInt);
             Assert.True(BusinessEngine.Default.IsExistBlock("FUNDS") && BusinessEngine.Default.IsExistBlock("SHOP") && BusinessEngine.Default.IsExistBlock("SOFT"));

@@ -1,8 +1,11 @@
 // Stand-in for the older HTTP/XML service that MireVoRequest.Execute posts to: an HttpListener on this machine that
 // the tests start in-process. It dispatches on the query parameter "s" (the service name), refuses a wrong sign
 // (HTTP 403), and answers text/xml (utf-8) with the root element and fields the project's response class for that
-// service reads: status 1 and values computed from the posted ones, or the token error status 3 when "token" is
-// missing. Nothing of the real back end is rebuilt beyond that.
+// service reads: status 1 with values computed from the posted ones (the pay-in return URL, one orderlist per posted
+// tid, echoed ids) and, for what the back end holds, the fields of a row of the tables its caller fills (Orders,
+// Refunds, Templates with their TemplateFees). An id no table holds is answered with the status code the project's
+// status enums give for it, and a missing "token" with the token error status 3. Nothing of the real back end is
+// rebuilt beyond that.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,11 +26,31 @@ namespace StandIns
         /// <summary>Service name and posted form of every request answered, in order.</summary>
         public List<KeyValuePair<string, Dictionary<string, string>>> Received { get; private set; }
 
+        /// <summary>
+        /// Orders by Taobao trade id (tid): field names to values, copied into the answers of tradeget and
+        /// itemquerybyid. tradeget and tradesend also find an order by its "orderid" field; tradesend records the
+        /// posted company_code and out_sid in it and answers its fields.
+        /// </summary>
+        public Dictionary<string, Dictionary<string, string>> Orders { get; private set; }
+
+        /// <summary>Refund records by order id: field names to values, the traderflist answer.</summary>
+        public Dictionary<string, Dictionary<string, string>> Refunds { get; private set; }
+
+        /// <summary>Shipping templates by user id: field names to values, the tradetemplateget answer.</summary>
+        public Dictionary<string, Dictionary<string, string>> Templates { get; private set; }
+
+        /// <summary>The fee rows of each user's shipping template, by user id.</summary>
+        public Dictionary<string, List<Dictionary<string, string>>> TemplateFees { get; private set; }
+
         public MireVoStandIn(string url, string signKey)
             : base(url)
         {
             SignKey = signKey;
             Received = new List<KeyValuePair<string, Dictionary<string, string>>>();
+            Orders = new Dictionary<string, Dictionary<string, string>>();
+            Refunds = new Dictionary<string, Dictionary<string, string>>();
+            Templates = new Dictionary<string, Dictionary<string, string>>();
+            TemplateFees = new Dictionary<string, List<Dictionary<string, string>>>();
         }
 
         public static MireVoStandIn Start(string signKey, string url = DefaultUrl)
@@ -77,10 +100,12 @@ namespace StandIns
         }
 
         /// <summary>The answer of one service, without the XML declaration; null for an unknown service.</summary>
-        private static string Answer(string service, Dictionary<string, string> form)
+        private string Answer(string service, Dictionary<string, string> form)
         {
             Func<string, string> p = k => form.ContainsKey(k) ? form[k] : "";
-            string root, fields;
+            // TradeResponseStatusCode.ORDER_NUM_NOT_EXIST, the answer for an order no table holds.
+            const string unknownOrder = "5";
+            string root, fields = "", status = "1";
             switch (service)
             {
                 case "cn.jpay.api.payin":
@@ -89,16 +114,20 @@ namespace StandIns
                     break;
                 case "cn.jpay.api.itemupdate":
                     root = "shopinfo";
-                    fields = "";
                     break;
                 case "cn.fennonex.api.itemquerybyid":
                     root = "shopinfo";
+                    string[] tids = p("tids").Split(',');
                     string[] outerIds = p("outer_ids").Split(',');
-                    fields = N("orderlists", string.Concat(p("tids").Split(',').Select((tid, i) =>
+                    if (!tids.All(Orders.ContainsKey))
+                    {
+                        status = unknownOrder;
+                        break;
+                    }
+                    fields = N("orderlists", string.Concat(tids.Select((tid, i) =>
                     {
                         string outerId = i < outerIds.Length ? outerIds[i] : "";
-                        return N("orderlist", E("tid", tid) + E("iswares", outerId == "" ? "0" : "1") + E("isordered", "0")
-                            + E("orderstatus", "") + E("OrderId", "") + E("WaresId", outerId));
+                        return N("orderlist", E("tid", tid) + E("iswares", outerId == "" ? "0" : "1") + E("WaresId", outerId) + Fields(Orders[tid]));
                     })));
                     break;
                 case "cn.fennonex.api.tradeadd":
@@ -107,40 +136,72 @@ namespace StandIns
                     break;
                 case "cn.fennonex.api.tradagree":
                     root = "tradeinfo";
-                    fields = "";
                     break;
                 case "cn.fennonex.api.tradeget":
                     root = "orderinfo";
-                    fields = E("orderid", p("orderid")) + E("tid", p("tid")) + string.Concat(("seller,sellertruename,sellermobile,waresid,buyer,"
-                        + "buyertruename,buyermobile,company_code,out_sid,consigneeaddress,remark").Split(',').Select(n => E(n, "")));
+                    string found = FindOrder(p("tid"), p("orderid"));
+                    if (found == null)
+                    {
+                        status = unknownOrder;
+                        break;
+                    }
+                    fields = E("tid", found) + Fields(Orders[found]);
                     break;
                 case "cn.fennonex.api.tradefinish":
                 case "cn.fennonex.api.traderefund":
                 case "cn.fennonex.api.traderefuse":
                     root = "orderinfo";
-                    fields = "";
                     break;
                 case "cn.fennonex.api.traderflist":
                     root = "orderinfo";
-                    fields = N("orderlists", N("orderlist", E("type", "1") + E("seller", p("userid")) + E("ordertype", "0") + E("reason", "")
-                        + E("amount", "0") + E("explain", p("orderid")) + E("rf_status", "0") + E("username", p("userid"))
-                        + E("company_code", "") + E("out_sid", "") + E("addr", "") + E("addtime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))));
+                    if (!Refunds.ContainsKey(p("orderid")))
+                    {
+                        status = unknownOrder;
+                        break;
+                    }
+                    fields = N("orderlists", N("orderlist", Fields(Refunds[p("orderid")])));
                     break;
                 case "cn.fennonex.api.tradesend":
                     root = "orderinfo";
-                    fields = E("tb_status", "1") + E("reason", Uri.EscapeDataString(p("company_code") + " " + p("out_sid")));
+                    string sent = FindOrder("", p("orderid"));
+                    if (sent == null)
+                    {
+                        status = unknownOrder;
+                        break;
+                    }
+                    Orders[sent]["company_code"] = p("company_code");
+                    Orders[sent]["out_sid"] = p("out_sid");
+                    fields = Fields(Orders[sent]);
                     break;
                 case "cn.fennonex.api.tradetemplateget":
                     root = "templatelist";
-                    fields = E("temp_id", "T" + p("userid")) + E("temp_name", Uri.EscapeDataString("模板" + p("userid"))) + E("temp_valuation", "0")
-                        + E("temp_source", "") + N("templateinfolists", N("templateinfolists", E("service_type", "express") + E("destination", "")
-                        + E("start_fee", "10") + E("start_standard", "1") + E("add_fee", "5") + E("add_standard", "1")));
+                    if (!Templates.ContainsKey(p("userid")))
+                    {
+                        // ShopResponseStatusCode.USERNAME_NOT_EXIST
+                        status = "2";
+                        break;
+                    }
+                    var fees = TemplateFees.ContainsKey(p("userid")) ? TemplateFees[p("userid")] : new List<Dictionary<string, string>>();
+                    fields = Fields(Templates[p("userid")]) + N("templateinfolists", string.Concat(fees.Select(fee => N("templateinfolists", Fields(fee)))));
                     break;
                 default:
                     return null;
             }
             bool token = p("token") != "";
-            return N(root, E("status", token ? "1" : "3") + (token ? fields : ""));
+            return N(root, E("status", token ? status : "3") + (token ? fields : ""));
+        }
+
+        /// <summary>The tid of the order held under the posted tid, else of the one whose "orderid" field is the posted orderid; null when no order is.</summary>
+        private string FindOrder(string tid, string orderId)
+        {
+            return Orders.ContainsKey(tid) ? tid
+                : Orders.Keys.FirstOrDefault(k => orderId != "" && Orders[k].ContainsKey("orderid") && Orders[k]["orderid"] == orderId);
+        }
+
+        /// <summary>The elements of a table row, in its order.</summary>
+        private static string Fields(Dictionary<string, string> row)
+        {
+            return string.Concat(row.Select(field => E(field.Key, field.Value)));
         }
 
         /// <summary>An element holding text.</summary>
