@@ -34,11 +34,11 @@ namespace cn.fennonex.desktop.fenxiao.service
             request.Header.Sign = MD5Util.GetMD5(signStrForSerialization.ToString(), "gbk").ToLower();
             var reqXml = XMLSerializer.Serialize(request, typeof(Request));
             var response = (Response)XMLSerializer.DeSerialize(wsClient.RequestDeal(reqXml), typeof(Response));
-            if (response != null && response.Header.ResultCode != ResultCode.Success)
+            if (response == null || response.Header.ResultCode != ResultCode.Success)
             {
-                // Any result code other than Success becomes an exception carrying the service's
-                // ResultMsg, so callers see remote failures only through this throw.
-                throw new FennoNexOperateException(string.Format("结果代码[{0}]", response.Header.ResultMsg));
+                // No response, or any result code other than Success, becomes an exception carrying
+                // the service's ResultMsg, so callers see remote failures only through this throw.
+                throw new FennoNexOperateException(string.Format("结果代码[{0}]", response == null ? null : response.Header.ResultMsg));
             }
             return response.ResponseBody;
         }

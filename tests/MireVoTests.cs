@@ -6,7 +6,9 @@ using cn.fennonex.desktop.fenxiao.service.business.module;
 using cn.fennonex.desktop.fenxiao.service.model.shop;
 using cn.fennonex.desktop.fenxiao.service.model.trade;
 using cn.fennonex.desktop.fenxiao.service.protocol.request;
+using cn.fennonex.desktop.fenxiao.service.protocol.parser;
 using cn.fennonex.desktop.fenxiao.service.protocol.request.trade;
+using cn.fennonex.desktop.fenxiao.service.protocol.response.shop;
 using cn.fennonex.desktop.fenxiao.service.protocol.response.trade;
 using cn.fennonex.desktop.fenxiao.service.protocol.status;
 using cn.fennonex.desktop.fenxiao.service.utils;
@@ -88,7 +90,7 @@ namespace Service.Tests
 
             Assert.Equal(BusinessModuleExecuteResult.SUCCESS, executed.Result);
             var posted = fixture.MireVo.Received.FindLast(r => r.Key == "cn.fennonex.api.tradagree").Value;
-            Assert.Equal(new[] { context.UserId, context.Token, "O1001" }, new[] { posted["userid"], posted["token"], posted["orderid"] });
+            Assert.Equal(new[] { context.UserId, context.Token, "O1001", "49BA59ABBE56E057" }, new[] { posted["userid"], posted["token"], posted["orderid"], posted["paypass"] });
         }
 
         [Fact]
@@ -138,13 +140,25 @@ namespace Service.Tests
             var trade = get(null, "O2001");
             var refunds = new TraderflistRequest { UserId = context.UserId, Token = context.Token, Orderid = "O2001" }.Execute(new TestConfig());
             var refuse = new TraderefusePublishLeaveMessageRequest { UserId = context.UserId, Token = context.Token, Type = 1, Orderid = "O1", Explain = "ok" }.Execute(new TestConfig());
+            var refund = new TraderefundRequest { UserId = context.UserId, Token = context.Token, Orderid = "O2001", Paypass = "123456", Type = 0, Recstate = 1, Retstate = 0, Reason = 10, Amount = 12, Explain = "ok" }.Execute(new TestConfig());
 
             Assert.Equal(1, sent.Tb_status);
             Assert.Equal(new[] { "765964571000001", "O2001", "SF", "SF1001" }, new[] { trade.Tid, trade.Orderid, trade.Company_code, trade.Out_sid });
-            var refund = Assert.Single(refunds.TraderfList);
-            Assert.Equal(new object[] { 12.0, 7 }, new object[] { refund.Amount, refund.Rf_status });
-            Assert.Equal(TradeResponseStatusCode.REQUEST_SUCCESS, refuse.GetStatusCode());
+            var listed = Assert.Single(refunds.TraderfList);
+            Assert.Equal(new object[] { 12.0, 7 }, new object[] { listed.Amount, listed.Rf_status });
+            Assert.Equal(new[] { TradeResponseStatusCode.REQUEST_SUCCESS, TradeResponseStatusCode.REQUEST_SUCCESS }, new[] { refuse.GetStatusCode(), refund.GetStatusCode() });
             Assert.Equal(TradeResponseStatusCode.ORDER_NUM_NOT_EXIST, get("765964571999999", null).GetStatusCode());
+        }
+
+        [Fact]
+        public void ResponseDecodesItsFieldsOnceMapsItsStatusAndRejectsAnotherRoot()
+        {
+            var parser = new MireVoXmlParser<TradeTemplateGetResponse, ShopResponseStatusCode>();
+            var response = parser.Parse("<?xml version=\"1.0\"?><templatelist><status>7</status><temp_id>T1</temp_id><temp_name>%E5%8C%85%E9%82%AE%25A1</temp_name><temp_valuation>0</temp_valuation><templateinfolists /></templatelist>");
+
+            Assert.Equal(new object[] { "包邮%A1", "包邮%A1" }, new[] { response.Fields["temp_name"], response.Fields["temp_name"] });
+            Assert.Equal(7, response.StatusInformation.StatusCode);
+            Assert.ThrowsAny<InvalidOperationException>(() => parser.Parse("<?xml version=\"1.0\"?><orderinfo><status>1</status></orderinfo>"));
         }
 
         [Fact]

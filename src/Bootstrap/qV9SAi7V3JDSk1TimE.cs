@@ -474,7 +474,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.status {
         /// <summary>
         /// 商品授权状态异常
         /// </summary>
-        [MireVoResponseStatusCode(true, 5, "商品授权状态不正常")]
+        [MireVoResponseStatusCode(true, 7, "商品授权状态不正常")]
         SHOP_KEY_ERROR,
         /// <summary>
         /// 非本人商品操作异常

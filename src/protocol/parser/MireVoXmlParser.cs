@@ -32,7 +32,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.parser
                 return m.Groups[1].ToString();
             }
 
-            // This exception leaves Parse, unlike serializer and deserialization errors.
+            // This exception leaves Parse, as deserialization errors do; serializer errors do not.
             throw new Exception("FTP操作返回的响应消息不规范");
         }
 
@@ -67,8 +67,9 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.parser
             }
             catch (Exception x)
             {
-                // Deserialization errors are only logged. t stays null, so Parse returns null.
+                // Deserialization errors are logged and passed on to the caller.
                 Debug.WriteLine(x.StackTrace);
+                throw;
             }
 
             var result = (T)t;

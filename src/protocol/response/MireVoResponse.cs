@@ -64,6 +64,11 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.response
         }
 
         /// <summary>
+        ///     字段是否已经解码: 解码后的值会写回属性, 所以只在第一次读取 Fields 时解码
+        /// </summary>
+        private bool _FieldsDecoded;
+
+        /// <summary>
         ///     得到请求所有字段的列表
         /// </summary>
         [XmlIgnore]
@@ -73,9 +78,12 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.response
             {
                 var fields = new Dictionary<string, object>();
 
-                // InitSpecialFields runs first so subclasses can convert values before they are
-                // read.
-                this.InitSpecialFields();
+                // InitSpecialFields runs first, on the first read only, so subclasses can convert
+                // values before they are read.
+                if (!_FieldsDecoded)
+                {
+                    this.InitSpecialFields();
+                }
 
                 Type gType = this.GetType();
                 // GetProperties has no guaranteed order, so the order of the resulting dictionary
@@ -134,13 +142,11 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.response
                                     }
                                     else
                                     {
-                                        if (responsefieldAttribute.NeedUrlDecode)
+                                        if (responsefieldAttribute.NeedUrlDecode && !_FieldsDecoded)
                                         {
                                             value = HttpUtility.UrlDecode(value);
                                             // The decoded value is written back to the property,
-                                            // so each read of Fields decodes again. For example,
-                                            // "%2541" becomes "%41" on the first read and "A" on
-                                            // the second.
+                                            // so later reads of Fields take it as it is.
                                             pi.SetValue(this, value, null);
                                         }
 
@@ -189,6 +195,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.response
                     }
                 }
 
+                _FieldsDecoded = true;
                 return fields;
             }
         }

@@ -47,7 +47,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade {
 		/// <summary>
 		/// 支付密码
 		/// </summary>
-		[MireVoRequestParameter("paypass", typeof(string), 3, 10, "", "{0}", false, "", "", false, false, "")]
+		[MireVoRequestParameter("paypass", typeof(string), 3, 10, "", "{0}", false, "", "", false, false, "", IsMD5 = true)]
 		public string Paypass { get; set; }
 	}
 	#endregion

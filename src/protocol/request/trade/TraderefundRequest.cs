@@ -55,7 +55,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
         /// <summary>
         /// 退款原因：0-缺货10-未按约定时间发货20-拍错/多拍/不喜欢30-快递无improve状态40-空包裹50-物流拒签60-少货70-配件问题80-未收到货90-表面问题
         /// </summary>
-        [MireVoRequestParameter("reason", typeof(int?), 1, 1)]
+        [MireVoRequestParameter("reason", typeof(int?), 1, 2)]
         public int? Reason { get; set; }
 
         /// <summary>
