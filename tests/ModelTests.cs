@@ -57,6 +57,10 @@ namespace Service.Tests
 
             Assert.Equal(UserLevel.NORMAL | UserLevel.LOGON, context.UserLevel & (UserLevel.NORMAL | UserLevel.LOGON | UserLevel.TRIAL | UserLevel.SALE | UserLevel.SUPPLY));
             Assert.Equal("游客", context.UserTypeString);
+            Assert.Equal((UserLevel)0, context.UserLevel & UserLevel.JYT);
+            context.User.Jytuserid = 9;
+            Assert.Equal(UserLevel.JYT, context.UserLevel & UserLevel.JYT);
+            context.User.Jytuserid = 0;
         }
 
         [Fact]
@@ -100,6 +104,7 @@ namespace Service.Tests
             Assert.Equal("白色", item.SkuList.Single().SkuPropnames);
             Assert.Same(templates, item.TemplateList);
             Assert.Equal("", item.Desc);
+            Assert.Equal(new[] { 25.0, 0.0 }, new[] { ShopItem.ConvertQueryResponse(new Dictionary<string, object> { { "inprice", 25 } }).InPrice, ShopItem.ConvertQueryResponse(new Dictionary<string, object>()).OutPrice });
         }
 
         [Fact]
@@ -110,6 +115,7 @@ namespace Service.Tests
             Assert.Equal(new[] { "S1", "F1", "颜色分类:白色", "7", "25.50" }, new[] { sku.Sku_id, sku.SkuFeatureid, sku.SkuPropnames, sku.SkuNumString, sku.SkuInpriceString });
             Assert.Equal(7, sku.SkuNum);
             Assert.Equal(25.5, sku.SkuInprice);
+            Assert.Equal(7, SkuItem.ConvertQueryResponse(new Dictionary<string, object> { { "sku_num", "7" } }).SkuNum);
         }
 
         [Fact]
@@ -165,6 +171,9 @@ namespace Service.Tests
             Assert.Equal(1, converted.PostWay);
             Assert.Equal(new[] { Time, Time.AddHours(1), Time.AddDays(1) }, new[] { converted.AddTime, converted.DgTime, converted.TradeTime });
             Assert.Equal("交易默认", converted.StatusDesc);
+            var bare = TradeItem.ConvertQueryResponse(new Dictionary<string, object> { { "num", 2 }, { "inprice", 12 }, { "bcontact", null } });
+            Assert.Equal(new[] { "24", "", "" }, new[] { bare.TotalPrice, bare.BuyerWangWang, bare.BuyerQQ });
+            Assert.Equal(DateTime.MinValue, bare.AddTime);
         }
 
         [Fact]
@@ -185,6 +194,8 @@ namespace Service.Tests
             });
             Assert.Equal(new object[] { 1, "S1", 0, "质量问题", 20.0, 2, Time }, new object[] { converted.Type, converted.Seller, converted.Ordertype, converted.Reason, converted.Amount, converted.Rf_status, converted.AddTime });
             Assert.Equal("退款金额:¥20", converted.Description);
+            var bare = TraderfItem.ConvertQueryResponse(new Dictionary<string, object> { { "amount", 20 } });
+            Assert.Equal(new object[] { 20.0, DateTime.MinValue }, new object[] { bare.Amount, bare.AddTime });
         }
 
         [Fact]

@@ -91,7 +91,7 @@ namespace cn.fennonex.desktop.fenxiao.service.model
                     {
                         level |= UserLevel.PAIPAI;
                     }
-                    if (string.IsNullOrEmpty(this.User.Jytuserid.ToString()) || this.User.Jytuserid == 0)
+                    if (this.User.Jytuserid != 0)
                     {
                         level |= UserLevel.JYT;
                     }

@@ -408,10 +408,9 @@ namespace cn.fennonex.desktop.fenxiao.service.model.shop
 
             _Item.Desc = responseFields.GetValueOrDefault("desc", string.Empty) as string;
             _Item.Image = responseFields.GetValueOrDefault("image", string.Empty) as string;
-            // Unboxing needs the entry to be a boxed double; an int or string entry throws
-            // InvalidCastException.
-            _Item.InPrice = (double)responseFields.GetValueOrDefault("inprice", 0);
-            _Item.OutPrice = (double)responseFields.GetValueOrDefault("outprice", 0);
+            // Convert reads a boxed double or int, and a missing key gives 0.
+            _Item.InPrice = Convert.ToDouble(responseFields.GetValueOrDefault("inprice", 0));
+            _Item.OutPrice = Convert.ToDouble(responseFields.GetValueOrDefault("outprice", 0));
             _Item.PostFee = responseFields.GetValueOrDefault("post_fee", string.Empty) as string;
             _Item.PostType = (int)responseFields.GetValueOrDefault("post_type", 0);
             // Replace removes every occurrence of the character, not just a trailing one, e.g.

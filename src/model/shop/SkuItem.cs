@@ -67,9 +67,8 @@ namespace cn.fennonex.desktop.fenxiao.service.model.shop
         }
 
         /// <summary>
-        /// Missing keys fall back to empty string, 0 and 0.0. The (int) and (double) casts unbox,
-        /// so a stored value of any other type, such as a string or long, throws
-        /// InvalidCastException.
+        /// Missing keys fall back to empty string, 0 and 0.0. sku_num and sku_inprice go through
+        /// Convert, so a number of any type or its text, e.g. "7", is read.
         /// </summary>
         public static SkuItem ConvertQueryResponse(IDictionary<string, object> responseFields)
         {
@@ -77,8 +76,8 @@ namespace cn.fennonex.desktop.fenxiao.service.model.shop
                 Sku_id = responseFields.GetValueOrDefault<string, object>(MireVoResponseStruct.Models.Feilds.SkuItem.Sku_idStruct.Name, string.Empty) as string,
                 SkuFeatureid = responseFields.GetValueOrDefault<string, object>(MireVoResponseStruct.Models.Feilds.SkuItem.SkuFeatureidStruct.Name, string.Empty) as string,
                 SkuPropnames = responseFields.GetValueOrDefault<string, object>(MireVoResponseStruct.Models.Feilds.SkuItem.SkuPropnamesStruct.Name, string.Empty) as string,
-                SkuNum = (int)responseFields.GetValueOrDefault<string, object>(MireVoResponseStruct.Models.Feilds.SkuItem.SkuNumStruct.Name, 0),
-                SkuInprice = (double)responseFields.GetValueOrDefault<string, object>(MireVoResponseStruct.Models.Feilds.SkuItem.SkuInpriceStruct.Name, 0.0)
+                SkuNum = Convert.ToInt32(responseFields.GetValueOrDefault<string, object>(MireVoResponseStruct.Models.Feilds.SkuItem.SkuNumStruct.Name, 0)),
+                SkuInprice = Convert.ToDouble(responseFields.GetValueOrDefault<string, object>(MireVoResponseStruct.Models.Feilds.SkuItem.SkuInpriceStruct.Name, 0.0))
             };
         }
 

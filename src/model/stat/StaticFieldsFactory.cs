@@ -588,8 +588,8 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
             string dllName = allResourceNames.First(n => n.ToLower().IndexOf("teststrlistxml.xml") > -1);
             XmlDocument doc = new XmlDocument();
             var assembly = typeof(StaticFieldsFactory).Assembly;
-            Stream stream = assembly.GetManifestResourceStream(dllName);
-            doc.Load(stream);
+            using (Stream stream = assembly.GetManifestResourceStream(dllName))
+                doc.Load(stream);
 
             XmlNodeList nodeList = doc.SelectNodes("/root/province");
             DataTable tableProvince = new DataTable();
@@ -626,8 +626,8 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
             string dllName = allResourceNames.First(n => n.ToLower().IndexOf("chinacitiesxml.xml") > -1);
             XmlDocument doc = new XmlDocument();
             var assembly = typeof(StaticFieldsFactory).Assembly;
-            Stream stream = assembly.GetManifestResourceStream(dllName);
-            doc.Load(stream);
+            using (Stream stream = assembly.GetManifestResourceStream(dllName))
+                doc.Load(stream);
 
             XmlNodeList nodeList = doc.SelectSingleNode("provinces").ChildNodes;
             DataTable tableCity = new DataTable();
@@ -675,8 +675,8 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
             string dllName = allResourceNames.First(n => n.ToLower().IndexOf("chinacitiesxml.xml") > -1);
             XmlDocument doc = new XmlDocument();
             var assembly = typeof(StaticFieldsFactory).Assembly;
-            Stream stream = assembly.GetManifestResourceStream(dllName);
-            doc.Load(stream);
+            using (Stream stream = assembly.GetManifestResourceStream(dllName))
+                doc.Load(stream);
             XmlNodeList nodeList = doc.SelectSingleNode("provinces").ChildNodes;
             XmlElement provinceRoot;
             string AreaIdStr;
@@ -711,8 +711,8 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
             string dllName = allResourceNames.First(n => n.ToLower().IndexOf("editorsetting.xml") > -1);
             XmlDocument doc = new XmlDocument();
             var assembly = typeof(StaticFieldsFactory).Assembly;
-            Stream stream = assembly.GetManifestResourceStream(dllName);
-            doc.Load(stream);
+            using (Stream stream = assembly.GetManifestResourceStream(dllName))
+                doc.Load(stream);
             if (doc == null)
                 return null;
 

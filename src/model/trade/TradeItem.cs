@@ -249,9 +249,8 @@ namespace cn.fennonex.desktop.fenxiao.service.model.trade
         {
             get
             {
-                // First '|' part of Bcontact. The field may be null, and Split is called on it
-                // directly.
-                return Bcontact.Split('|').GetValueOrDefault(0, "");
+                // First '|' part of Bcontact. The field may be null, which reads as "".
+                return (Bcontact ?? "").Split('|').GetValueOrDefault(0, "");
             }
         }
 
@@ -261,7 +260,7 @@ namespace cn.fennonex.desktop.fenxiao.service.model.trade
             get
             {
                 // Second '|' part of Bcontact; when there is no separator, this gives "".
-                return Bcontact.Split('|').GetValueOrDefault(1, "");
+                return (Bcontact ?? "").Split('|').GetValueOrDefault(1, "");
             }
         }
 
@@ -291,9 +290,10 @@ namespace cn.fennonex.desktop.fenxiao.service.model.trade
         /// </summary>
         public static TradeItem ConvertQueryResponse(IDictionary<string, object> responseFields)
         {
-            // The (int), (double) and (DateTime) casts unbox, so each value must already be boxed
-            // as exactly that type. A boxed int under "inprice" does not unbox as double. A value
-            // that is not a string becomes null through "as string".
+            // The (int) and (DateTime) casts unbox, so each value must already be boxed as exactly
+            // that type; a missing time gives DateTime.MinValue. Prices go through Convert, so a
+            // boxed int under "inprice" reads too. A value that is not a string becomes null
+            // through "as string".
             TradeItem tinfo = new TradeItem()
             {
                 Orderid = responseFields.GetValueOrDefault("orderid", string.Empty) as string,
@@ -303,18 +303,18 @@ namespace cn.fennonex.desktop.fenxiao.service.model.trade
                 SellerTelPhone = responseFields.GetValueOrDefault("sellermobile", string.Empty) as string,
                 Waresid = responseFields.GetValueOrDefault("waresid", string.Empty) as string,
                 Num = (int)responseFields.GetValueOrDefault("num", 0),
-                Inprice = (double)responseFields.GetValueOrDefault("inprice", 0),
+                Inprice = Convert.ToDouble(responseFields.GetValueOrDefault("inprice", 0)),
                 PostWay = (int)responseFields.GetValueOrDefault("postway", 0),
-                Postfee = (double)responseFields.GetValueOrDefault("postfee", 0),
+                Postfee = Convert.ToDouble(responseFields.GetValueOrDefault("postfee", 0)),
                 Order_status = (int)responseFields.GetValueOrDefault("order_status", 0),
                 Rfstatus = (int)responseFields.GetValueOrDefault("rfstatus", 0),
                 Buyer = responseFields.GetValueOrDefault("buyer", string.Empty) as string,
                 Bcontact = responseFields.GetValueOrDefault("bcontact", string.Empty) as string,
                 BuyerTrueName = responseFields.GetValueOrDefault("buyertruename", string.Empty) as string,
                 BuyerTelPhone = responseFields.GetValueOrDefault("buyermobile", string.Empty) as string,
-                AddTime = (DateTime)responseFields.GetValueOrDefault("addtime", 0),
-                DgTime = (DateTime)responseFields.GetValueOrDefault("dgtime", 0),
-                TradeTime = (DateTime)responseFields.GetValueOrDefault("tradtime", 0),
+                AddTime = (DateTime)responseFields.GetValueOrDefault("addtime", DateTime.MinValue),
+                DgTime = (DateTime)responseFields.GetValueOrDefault("dgtime", DateTime.MinValue),
+                TradeTime = (DateTime)responseFields.GetValueOrDefault("tradtime", DateTime.MinValue),
                 Company_code = responseFields.GetValueOrDefault("company_code", string.Empty) as string,
                 Out_sid = responseFields.GetValueOrDefault("out_sid", string.Empty) as string,
                 Title = responseFields.GetValueOrDefault("title", string.Empty) as string,

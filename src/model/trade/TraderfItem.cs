@@ -224,8 +224,9 @@ namespace cn.fennonex.desktop.fenxiao.service.model.trade
         #endregion
 
         /// <summary>
-        /// Builds an item from a field dictionary. The (int), (double) and (DateTime) casts unbox,
-        /// so each one throws InvalidCastException unless the stored object is exactly that type.
+        /// Builds an item from a field dictionary. The (int) and (DateTime) casts unbox, so each
+        /// one throws InvalidCastException unless the stored object is exactly that type; a missing
+        /// addtime gives DateTime.MinValue. amount goes through Convert, so a boxed int reads too.
         /// `as string` gives null for a non-string value instead of throwing. Typed values pass
         /// through the setters above and are stored as text.
         /// </summary>
@@ -237,14 +238,14 @@ namespace cn.fennonex.desktop.fenxiao.service.model.trade
                            Seller = responseFields.GetValueOrDefault("seller", string.Empty) as string,
                            Ordertype = (int)responseFields.GetValueOrDefault("ordertype", 0),
                             Reason = responseFields.GetValueOrDefault("reason",string.Empty) as string,
-                           Amount = (double)responseFields.GetValueOrDefault("amount", 0),
+                           Amount = Convert.ToDouble(responseFields.GetValueOrDefault("amount", 0)),
                            Explain = responseFields.GetValueOrDefault("explain", string.Empty) as string,
                            Rf_status = (int)responseFields.GetValueOrDefault("rf_status", 0),
                            Username = responseFields.GetValueOrDefault("username", string.Empty) as string,
                            Company_code = responseFields.GetValueOrDefault("company_code", string.Empty) as string,
                            Out_sid = responseFields.GetValueOrDefault("out_sid", string.Empty) as string,
                            Addr = responseFields.GetValueOrDefault("addr", string.Empty) as string,
-                           AddTime = (DateTime)responseFields.GetValueOrDefault("addtime", 0)
+                           AddTime = (DateTime)responseFields.GetValueOrDefault("addtime", DateTime.MinValue)
                        };
         }
     }
