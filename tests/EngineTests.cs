@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using cn.fennonex.desktop.fenxiao.service.business;
 using cn.fennonex.desktop.fenxiao.service.business.module;
@@ -19,7 +20,10 @@ namespace Service.Tests
         {
             public readonly List<EventArgs> Received = new List<EventArgs>();
 
-            [BusinessEventHandler("UserBlock", "GetCurrentVersionModule", typeof(BusinessModuleExecuteEventArgs), "")] public void Starting(object s, BusinessModuleExecuteEventArgs e) { lock (Received) Received.Add(e); }
+            /// <summary>A run waits at its start until this is set.</summary>
+            public readonly ManualResetEventSlim Gate = new ManualResetEventSlim(true);
+
+            [BusinessEventHandler("UserBlock", "GetCurrentVersionModule", typeof(BusinessModuleExecuteEventArgs), "")] public void Starting(object s, BusinessModuleExecuteEventArgs e) { lock (Received) Received.Add(e); Gate.Wait(5000); }
             [BusinessEventHandler("UserBlock", "GetCurrentVersionModule", typeof(BusinessModuleExecutedEventArgs), "")] public void Done(object s, BusinessModuleExecutedEventArgs e) { lock (Received) Received.Add(e); }
             [BusinessEventHandler("UserBlock", "GetCurrentVersionModule", typeof(BusinessExceptionEventArgs), "")] public void Failed(object s, BusinessExceptionEventArgs e) { lock (Received) Received.Add(e); }
 
@@ -70,6 +74,30 @@ namespace Service.Tests
             lock (listener.Received)
             {
                 Assert.Equal(2, listener.Received.Count);
+            }
+        }
+
+        [Fact]
+        public void SingleInstanceModuleRefusesEveryStartWhileItRuns()
+        {
+            var listener = new VersionListener();
+            var parameters = new Dictionary<string, object> { { "GetCurrentVersionRequest", new GetCurrentVersionRequest() } };
+            BusinessEngine.Default.AutoAttachHandler(listener);
+            listener.Gate.Reset();
+            for (int i = 0; i < 3; i++)
+            {
+                BusinessEngine.Default.Execute("UserBlock", "GetCurrentVersionModule", parameters, this);
+            }
+            Thread.Sleep(200);
+            listener.Gate.Set();
+            Thread.Sleep(300);
+            listener.DeatchHandlers();
+
+            lock (listener.Received)
+            {
+                Assert.Single(listener.Received.OfType<BusinessModuleExecuteEventArgs>());
+                Assert.Single(listener.Received.OfType<BusinessModuleExecutedEventArgs>());
+                Assert.Equal(2, listener.Received.OfType<BusinessExceptionEventArgs>().Count(e => e.TraceException is ThreadStateException));
             }
         }
     }

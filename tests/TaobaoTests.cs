@@ -34,10 +34,11 @@ namespace Service.Tests
             this.fixture = fixture;
             DefaultTopClient.Trades[7001] = new Trade
             {
-                Status = "TRADE_NO_CREATE_PAY", Orders = new List<Order> { new Order { Status = "WAIT_BUYER_PAY" }, new Order { Status = "WAIT_BUYER_PAY" } },
+                Status = "TRADE_NO_CREATE_PAY", Orders = new List<Order> { new Order { Status = "TRADE_NO_CREATE_PAY" }, new Order { Status = "TRADE_NO_CREATE_PAY" } },
                 ReceiverName = "李四", ReceiverState = "浙江省", ReceiverCity = "杭州市", ReceiverDistrict = "西湖区",
                 ReceiverZip = "310000", ReceiverAddress = "文三路1号", BuyerMemo = "周末送", ReceiverMobile = "13900000000"
             };
+            DefaultTopClient.Trades[7002] = new Trade { Status = "TRADE_NO_CREATE_PAY", Orders = new List<Order> { new Order { Status = "WAIT_SELLER_SEND_GOODS" } } };
         }
 
         private static Dictionary<string, object> TradeGet(long tid)
@@ -55,6 +56,7 @@ namespace Service.Tests
                 UserHandler.Instance.Executed("UserBlock", "QUERYINFO", query);
                 var found = handler.Executed("TRADE", "TOP_TRADE_GET", TradeGet(7001));
                 var missing = handler.Executed("TRADE", "TOP_TRADE_GET", TradeGet(7999));
+                var paid = handler.Executed("TRADE", "TOP_TRADE_GET", TradeGet(7002));
 
                 var item = (TOPSimpleTradeItem)found.Results[GlobalParameters.QUERY_TRADE_RESULT];
                 Assert.Equal(BusinessModuleExecuteResult.SUCCESS, found.Result);
@@ -62,6 +64,8 @@ namespace Service.Tests
                 Assert.Equal(BusinessModuleExecuteResult.ERROR_STATUS, missing.Result);
                 Assert.Equal("交易不存在: 7999", missing.Results[GlobalParameters.QUERY_TRADE_TAOBAO_MSG]);
                 Assert.Equal("15", missing.Results[GlobalParameters.QUERY_TRADE_TAOBAO_CODE]);
+                Assert.Equal(BusinessModuleExecuteResult.ERROR_STATUS, paid.Result);
+                Assert.Equal("订单状态需为 “等待付款”", paid.Results[GlobalParameters.QUERY_TRADE_TAOBAO_MSG]);
             }
             finally
             {

@@ -117,20 +117,21 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module
                 }
                 else
                 {
-                    // _ModuleRunning is set by OnExecute on the worker thread and cleared by
+                    // _ModuleRunning is set here, before the worker thread starts, and cleared by
                     // OnExecuted or OnException. A rejected start is reported through
-                    // ExceptionEvent, and no thread is created.
+                    // ExceptionEvent without clearing it, and no thread is created.
                     if (this._ModuleRunning)
                     {
-                        this.OnException(
+                        base.OnException(new BusinessExceptionEventArgs(
                             new ThreadStateException(
                                 string.Format(
                                     "{0}:{1}, 申请了执行独立线程但是线程正在运行中", 
                                     this.ModuleInfo.Name, this.ModuleInfo.Description)),
                             "申请了执行独立线程但是线程正在运行中", 
-                            executor);
+                            executor));
                         return;
                     }
+                    this._ModuleRunning = true;
 
                     // The single-instance context lives in a field. It is replaced on every start
                     // and reset by AbortAndClean.

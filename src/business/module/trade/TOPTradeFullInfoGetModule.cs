@@ -62,7 +62,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                             {
                                 foreach (Order order in response.Trade.Orders)
                                 {
-                                    if (order.Status != "TRADE_NO_CREATE_PAY")
+                                    if (order.Status == "TRADE_NO_CREATE_PAY")
                                     {
                                         // IsError is only consulted after the status checks have
                                         // passed.
