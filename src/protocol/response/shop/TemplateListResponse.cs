@@ -47,8 +47,8 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.response.shop
             // null, empty, non-numeric or out-of-int-range text gives 0.
             get
             {
-                int tmpTotalPages;
-                return int.TryParse(TotalResultsString, out tmpTotalPages) ? tmpTotalPages : 0;
+                int totalResults;
+                return int.TryParse(TotalResultsString, out totalResults) ? totalResults : 0;
 
             }
             set
