@@ -115,7 +115,7 @@ namespace Service.Tests
         [Fact]
         public void TopDictionaryFormatsValuesAndDropsEmptyOnes()
         {
-            var dictionary = new TopDictionary1();
+            var dictionary = new TopDictionary();
             dictionary.Add("start", (object)new DateTime(2015, 2, 9, 18, 9, 46));
             dictionary.Add("def", (object)true);
             dictionary.Add("tid", (object)7001L);

@@ -6,14 +6,14 @@ namespace Top.Api
 	/// Holds only non-empty keys and values: null or empty entries are dropped silently, while a
 	/// duplicate key still throws from Dictionary.Add.
 	/// </summary>
-	public class TopDictionary1 : Dictionary<string, string>
+	public class TopDictionary : Dictionary<string, string>
 	{
 		private const string DATE_TIME_FORMAT = "yyyy-MM-dd HH:mm:ss";
 
-		public TopDictionary1()
+		public TopDictionary()
 		{
 		}
-		public TopDictionary1(IDictionary<string, string> dictionary) : base(dictionary)
+		public TopDictionary(IDictionary<string, string> dictionary) : base(dictionary)
 		{
 		}
 		/// <summary>
@@ -22,50 +22,50 @@ namespace Top.Api
 		/// </summary>
 		public void Add(string key, object value)
 		{
-			string value2;
+			string strValue;
 			if (value == null)
 			{
-				value2 = null;
+				strValue = null;
 			}
 			else
 			{
 				if (value is string)
 				{
-					value2 = (string)value;
+					strValue = (string)value;
 				}
 				else
 				{
 					if (value is DateTime?)
 					{
-						value2 = (value as DateTime?).Value.ToString("yyyy-MM-dd HH:mm:ss");
+						strValue = (value as DateTime?).Value.ToString(DATE_TIME_FORMAT);
 					}
 					else
 					{
 						if (value is int?)
 						{
-							value2 = (value as int?).Value.ToString();
+							strValue = (value as int?).Value.ToString();
 						}
 						else
 						{
 							if (value is long?)
 							{
-								value2 = (value as long?).Value.ToString();
+								strValue = (value as long?).Value.ToString();
 							}
 							else
 							{
 								if (value is double?)
 								{
-									value2 = (value as double?).Value.ToString();
+									strValue = (value as double?).Value.ToString();
 								}
 								else
 								{
 									if (value is bool?)
 									{
-										value2 = (value as bool?).Value.ToString().ToLower();
+										strValue = (value as bool?).Value.ToString().ToLower();
 									}
 									else
 									{
-										value2 = value.ToString();
+										strValue = value.ToString();
 									}
 								}
 							}
@@ -73,7 +73,7 @@ namespace Top.Api
 					}
 				}
 			}
-			this.Add(key, value2);
+			this.Add(key, strValue);
 		}
 		/// <summary>
 		/// "new" only hides the base Add, so calls made through a Dictionary&lt;string, string&gt;
@@ -90,13 +90,9 @@ namespace Top.Api
 		{
 			if (dict != null && dict.Count > 0)
 			{
-				using (IEnumerator<KeyValuePair<string, string>> enumerator = dict.GetEnumerator())
+				foreach (KeyValuePair<string, string> current in dict)
 				{
-					while (enumerator.MoveNext())
-					{
-						KeyValuePair<string, string> current = enumerator.Current;
-						this.Add(current.Key, current.Value);
-					}
+					this.Add(current.Key, current.Value);
 				}
 			}
 		}
