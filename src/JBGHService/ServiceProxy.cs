@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Xml.Serialization;
-using System.Runtime.CompilerServices;
 
 
 
@@ -19,12 +18,10 @@ namespace cn.fennonex.desktop.fenxiao.service.JBGHService
 
         [MessageBodyMemberAttribute(Name = "RequestDeal", Namespace = "http://tempuri.org/", Order = 0)]
         public RequestDealRequestBody Body;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public RequestDealRequest()
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public RequestDealRequest(RequestDealRequestBody Body)
         {
             this.Body = Body;
@@ -40,12 +37,10 @@ namespace cn.fennonex.desktop.fenxiao.service.JBGHService
 
         [DataMemberAttribute(EmitDefaultValue = false, Order = 0)]
         public string requestXML;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public RequestDealRequestBody()
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public RequestDealRequestBody(string requestXML)
         {
             this.requestXML = requestXML;
@@ -61,12 +56,10 @@ namespace cn.fennonex.desktop.fenxiao.service.JBGHService
 
         [MessageBodyMemberAttribute(Name = "RequestDealResponse", Namespace = "http://tempuri.org/", Order = 0)]
         public RequestDealResponseBody Body;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public RequestDealResponse()
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public RequestDealResponse(RequestDealResponseBody Body)
         {
             this.Body = Body;
@@ -82,12 +75,10 @@ namespace cn.fennonex.desktop.fenxiao.service.JBGHService
 
         [DataMemberAttribute(EmitDefaultValue = false, Order = 0)]
         public string RequestDealResult;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public RequestDealResponseBody()
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public RequestDealResponseBody(string RequestDealResult)
         {
             this.RequestDealResult = RequestDealResult;
@@ -99,43 +90,36 @@ namespace cn.fennonex.desktop.fenxiao.service.JBGHService
     public class ServiceSoapClient : ClientBase<ServiceSoap>, ServiceSoap
     {
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ServiceSoapClient()
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ServiceSoapClient(string endpointConfigurationName) :
             base(endpointConfigurationName)
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ServiceSoapClient(string endpointConfigurationName, string remoteAddress) :
             base(endpointConfigurationName, remoteAddress)
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ServiceSoapClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) :
             base(endpointConfigurationName, remoteAddress)
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ServiceSoapClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) :
             base(binding, remoteAddress)
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
         RequestDealResponse ServiceSoap.RequestDeal(RequestDealRequest request)
         {
             return base.Channel.RequestDeal(request);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string RequestDeal(string requestXML)
         {
             RequestDealRequest inValue = new RequestDealRequest();

@@ -6,11 +6,6 @@ namespace cn.fennonex.desktop.fenxiao.service.utils
 {
     public class LogHelper
     {
-        /// <summary>
-        /// NoInlining keeps this method as its own stack frame, so anything walking the call stack
-        /// sees it and its real caller.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void WriteTraceLog(string bizType, string opType, string opDesc, string opDetail, string operatorName)
         {
             // Arguments are copied in unchecked; null or empty values go through unchanged.
@@ -24,10 +19,6 @@ namespace cn.fennonex.desktop.fenxiao.service.utils
             WSAgent.Invoke(RequestType.TraceLog.Name, request);
         }
 
-        /// <summary>
-        /// Kept out of inlining for the same stack-frame reason as WriteTraceLog.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void WriteErrorLog(string message, string exMessage, string exStackTrace)
         {
             ErrorLogRequest request = new ErrorLogRequest();

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Web;
 using cn.fennonex.desktop.fenxiao.service.protocol.response;
-using System.Runtime.CompilerServices;
 
 namespace cn.fennonex
 {
@@ -18,7 +17,6 @@ namespace cn.fennonex
         /// <summary>
         /// 获取字典中指定键的值，键不存在时返回默认值
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static TValue GetValueOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> obj, TKey key, TValue defValue)
         {
             TValue result = defValue;
@@ -35,7 +33,6 @@ namespace cn.fennonex
         /// <summary>
         /// 获取集合中指定位置的元素，超出范围时返回默认值
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static T GetValueOrDefault<T>(this IEnumerable<T> obj, int index, T defValue)
         {
 
@@ -60,7 +57,6 @@ namespace cn.fennonex
         /// left as they are. A second call decodes again, so "%2541" turns into "%41" and then into
         /// "A".
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void InitFields(this IMireVoResponseListFieldItem obj)
         {
             Type oType = obj.GetType();

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 {
@@ -28,7 +27,6 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 		/// hashing, no URL encoding and no alias. Min and max lengths are stored as given, with no
 		/// check of their order.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public MireVoRequestParameterAttribute(string paramKey, Type paramType, int paramMinLength, int paramMaxLength, string paramDesc = "", string paramFormat = "{0}", bool allowNull = false, string paramRegExp = "", string paramRegDesc = "", bool isMD5 = false, bool needUrlEncode = false, string alias = "")
 		{
 			this.ParamKey = paramKey;
@@ -47,12 +45,10 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 
 		public string ParamKey
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.paramKey;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.paramKey = value;
@@ -61,12 +57,10 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 
 		public string ParamDesc
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.paramDesc;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.paramDesc = value;
@@ -75,7 +69,6 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 
 		public string Description
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				// The ten values are positional, so their order must match the placeholders of the
@@ -99,12 +92,10 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 
 		public Type ParamType
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.paramType;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.paramType = value;
@@ -113,12 +104,10 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 
 		public int ParamMaxLength
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.paramMaxLength;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.paramMaxLength = value;
@@ -127,12 +116,10 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 
 		public int ParamMinLength
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.paramMinLength;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.paramMinLength = value;
@@ -145,12 +132,10 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 		/// </summary>
 		public string ParamFormat
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.paramFormat;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.paramFormat = value;
@@ -159,12 +144,10 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 
 		public string ParamRegExp
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.paramRegExp;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.paramRegExp = value;
@@ -173,12 +156,10 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 
 		public string ParamRegDesc
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.paramRegDesc;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.paramRegDesc = value;
@@ -191,7 +172,6 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 		/// </summary>
 		public bool NeedRegExp
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return !string.IsNullOrEmpty(this.ParamRegExp);
@@ -200,12 +180,10 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 
 		public bool AllowNull
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.allowNull;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.allowNull = value;
@@ -214,12 +192,10 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 
 		public bool IsMD5
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.isMD5;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.isMD5 = value;
@@ -228,12 +204,10 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 
 		public bool NeedUrlEncode
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.needUrlEncode;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.needUrlEncode = value;
@@ -242,7 +216,6 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 
 		public bool AliasApply
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return !string.IsNullOrEmpty(this.ParamAlias);
@@ -251,12 +224,10 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 
 		public string ParamAlias
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.paramAlias;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.paramAlias = value;
@@ -269,7 +240,6 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 		/// </summary>
 		public string ApplyParam
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				if (!this.AliasApply)

@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Serialization;
 
-using System.Runtime.CompilerServices;
-
 namespace cn.fennonex.desktop.fenxiao.service.protocol.response
 {
     /// <summary>
@@ -19,9 +17,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.response
         {
             // FieldKey is XmlElementAttribute.ElementName, so the response key is also the XML
             // element name XmlSerializer reads and writes.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return ElementName; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { ElementName = value; }
         }
         /// <summary>
@@ -31,9 +27,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.response
         {
             // FieldType is XmlElementAttribute.Type. InitFields compares it with typeof(string) to
             // decide whether URL decoding applies.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return Type; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { Type = value; }
         }
 
@@ -55,9 +49,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.response
         {
             // AllowNull is XmlElementAttribute.IsNullable, so XmlSerializer treats a nil element
             // as allowed for this property.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return IsNullable; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { IsNullable = value; }
         }
 
@@ -88,19 +80,18 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.response
         /// 例如，字段类型为string时，就不需要被转换
         /// 如果字段类型为C#已经定义了其它转换方法（如int类型的Parse方法），可以使用该属性指定
         /// </summary>
-        public bool NeedTypeConvert { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public bool NeedTypeConvert { set; get; }
 
         /// <summary>
         /// 基本转换方法
         /// </summary>
-        public Type TargetType { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public Type TargetType { set; get; }
 
         /// <summary>
         /// Only fieldKey and fieldType are required. By default there is no regex check, no URL
         /// decoding, and the field is not skipped. NeedTypeConvert and TargetType stay false and
         /// null unless they are set as named arguments.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public MireVoResponseFieldAttribute(string fieldKey, Type fieldType, bool allowNull = false, bool needRegExp = false, string fieldRegExp = "", bool isMD5 = false, bool needUrlDecode = false, bool skipOutput = false
             )
         {

@@ -2,7 +2,6 @@ using System;
 using cn.fennonex.desktop.fenxiao.service.protocol.response.trade;
 using cn.fennonex.desktop.fenxiao.service.protocol.status;
 using System.Web.Security;
-using System.Runtime.CompilerServices;
 
 namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
 {
@@ -40,9 +39,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
         [MireVoRequestParameter("userid", typeof(string), 1, 7, "", "{0}", false, "", "", false, false, "")]
         public string UserId
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _UserId; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { this._UserId = value; }
         }
         /// <summary>
@@ -51,9 +48,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
         [MireVoRequestParameter("token", typeof(string), 16, 32, "", "{0}", false, "", "", false, false, "")]
         public string Token
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _Token; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { this._Token = value; }
         }
         /// <summary>
@@ -62,9 +57,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
         [MireVoRequestParameter("type", typeof(int?), 1, 1, "", "{0}", false, "", "", false, false, "")]
         public int? Type
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _Type; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { this._Type = value; }
         }
         /// <summary>
@@ -73,9 +66,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
         [MireVoRequestParameter("orderid", typeof(string), 1, 32, "", "{0}", false, "", "", false, false, "")]
         public string Orderid
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _Orderid; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { this._Orderid = value; }
         }
         /// <summary>
@@ -84,9 +75,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
         [MireVoRequestParameter("paypass", typeof(string), 6, 16, "", "{0}", false, "", "", false, false, "", IsMD5 = true)]
         public string Paypass
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _Paypass; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { this._Paypass = value; }
         }
     }
@@ -129,9 +118,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
         [MireVoRequestParameter("userid", typeof(string), 1, 7, "", "{0}", false, "", "", false, false, "")]
         public string UserId
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _UserId; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { this._UserId = value; }
         }
         /// <summary>
@@ -140,9 +127,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
         [MireVoRequestParameter("token", typeof(string), 16, 32, "", "{0}", false, "", "", false, false, "")]
         public string Token
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _Token; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { this._Token = value; }
         }
         /// <summary>
@@ -151,9 +136,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
         [MireVoRequestParameter("type", typeof(int?), 1, 1, "", "{0}", false, "", "", false, false, "")]
         public int? Type
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _Type; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { this._Type = value; }
         }
         /// <summary>
@@ -162,9 +145,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
         [MireVoRequestParameter("orderid", typeof(string), 1, 32, "", "{0}", false, "", "", false, false, "")]
         public string Orderid
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _Orderid; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { this._Orderid = value; }
         }
         /// <summary>
@@ -173,9 +154,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
         [MireVoRequestParameter("paypass", typeof(string), 6, 16, "", "{0}", false, "", "", false, false, "", IsMD5 = true)]
         public string Paypass
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _Paypass; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { this._Paypass = value; }
         }
         /// <summary>
@@ -184,9 +163,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request.trade
         [MireVoRequestParameter("explain", typeof(string), 1, 200, "", "{0}", false, "", "", false, false, "")]
         public string Explain
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _Explain; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { this._Explain = value; }
         }
     }
