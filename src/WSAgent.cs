@@ -21,12 +21,12 @@ namespace cn.fennonex.desktop.fenxiao.service
             request.RequestBody = source;
             // The body is serialized, read back and serialized again, and the sign is computed
             // over that second text; the header is never part of the signed string.
-            var serialeTemp = XMLSerializer.Serialize(request.RequestBody);
-            var deSerialeTemp = XMLSerializer.DeSerialize(serialeTemp, request.RequestBody.GetType());
+            var serializedBody = XMLSerializer.Serialize(request.RequestBody);
+            var deserializedBody = XMLSerializer.DeSerialize(serializedBody, request.RequestBody.GetType());
             var signStrForSerialization = new StringBuilder();
             // Line breaks and double spaces are removed only from the text being signed, not from
             // the XML that is sent.
-            var serialStr2Sign = XMLSerializer.Serialize(deSerialeTemp).Replace("\r\n", "").Replace("  ", "").Replace("   ", "");
+            var serialStr2Sign = XMLSerializer.Serialize(deserializedBody).Replace("\r\n", "").Replace("  ", "").Replace("   ", "");
             signStrForSerialization.Append(serialStr2Sign);
             signStrForSerialization.Append(SIGN_KEY);
             // Sign is the lowercase MD5 of the GBK bytes of the stripped body followed by

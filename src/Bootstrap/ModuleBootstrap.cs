@@ -5,8 +5,7 @@ using System.Runtime.CompilerServices;
 namespace Bootstrap
 {
     /// <summary>
-    /// In the shown code this type does no work of its own, because Run and the constructor have
-    /// empty bodies.
+    /// This type does no work of its own: Run and the constructor have empty bodies.
     /// </summary>
     internal class ModuleBootstrap
     {

@@ -72,9 +72,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.parser
                 throw;
             }
 
-            var result = (T)t;
-
-            return result;
+            return (T)t;
         }
     }
 }

@@ -10,7 +10,6 @@ using cn.fennonex.desktop.fenxiao.service.protocol.status;
 using System.Web.Security;
 using cn.fennonex.desktop.fenxiao.service.protocol.response.trade;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 
 namespace cn.fennonex.desktop.fenxiao.service.protocol.request
 {
@@ -32,7 +31,6 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
         /// </summary>
         public Dictionary<string, string> Parameters
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 if (_Parameters == null)
@@ -42,15 +40,11 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
                 _Parameters.Clear();        //清除所有现有的参数
 
                 Type clazz = this.GetType();
-                PropertyInfo property;
-                Attribute attribute;
                 MireVoRequestParameterAttribute requestParameter;
-                foreach (PropertyInfo property_tmp in clazz.GetProperties())
+                foreach (PropertyInfo property in clazz.GetProperties())
                 {
-                    property = property_tmp;
-                    foreach (Attribute attribute_tmp in Attribute.GetCustomAttributes(property))
+                    foreach (Attribute attribute in Attribute.GetCustomAttributes(property))
                     {
-                        attribute = attribute_tmp;
                         if (attribute is MireVoRequestParameterAttribute)
                         {
                             requestParameter = (attribute as MireVoRequestParameterAttribute);
@@ -121,13 +115,11 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
         /// </summary>
         public string ServiceName
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 Type clazz = this.GetType();
-                foreach (Attribute attribute_tmp in Attribute.GetCustomAttributes(clazz))
+                foreach (Attribute attribute in Attribute.GetCustomAttributes(clazz))
                 {
-                    Attribute attribute = attribute_tmp;
                     if (attribute is MireVoRequestAttribute)
                     {
                         return (attribute as MireVoRequestAttribute).ServiceName;
@@ -147,15 +139,13 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
         /// </summary>
         public MireVoRequestAttribute RequestInformation
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 if (_RequestInformation == null)
                 {
                     Type clazz = this.GetType();
-                    foreach (Attribute attribute_tmp in Attribute.GetCustomAttributes(clazz))
+                    foreach (Attribute attribute in Attribute.GetCustomAttributes(clazz))
                     {
-                        Attribute attribute = attribute_tmp;
                         if (attribute is MireVoRequestAttribute)
                         {
                             _RequestInformation = attribute as MireVoRequestAttribute;
@@ -170,19 +160,14 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
         /// 自动应用与该请求相关的参数集合到请求实例上
         /// </summary>
         /// <param name="parameters">参数集合</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void AutoApply(IDictionary<string, object> parameters)
         {
             Type clazz = this.GetType();
-            PropertyInfo property;
-            Attribute attribute;
             MireVoRequestParameterAttribute requestParameter;
-            foreach (PropertyInfo property_tmp in clazz.GetProperties())
+            foreach (PropertyInfo property in clazz.GetProperties())
             {
-                property = property_tmp;
-                foreach (Attribute attribute_tmp in Attribute.GetCustomAttributes(property))
+                foreach (Attribute attribute in Attribute.GetCustomAttributes(property))
                 {
-                    attribute = attribute_tmp;
                     if (attribute is MireVoRequestParameterAttribute)
                     {
                         requestParameter = (attribute as MireVoRequestParameterAttribute);
@@ -208,7 +193,6 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
         /// </summary>
         /// <param name="configUtils">配置工具类</param>
         /// <returns>服务器响应类</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T Execute(IConfigUtils configUtils)
         {
             Validate();
@@ -221,8 +205,7 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
                 string response = webUtil.DoPost(serviceUrl, this.Parameters, configUtils.GETKEY);
                 System.Diagnostics.Debug.WriteLine(string.Format("请求:{0},响应:{1}", serviceUrl, response));
                 MireVoXmlParser<T, U> parser = new MireVoXmlParser<T, U>();
-                var obj = parser.Parse(response);
-                return (obj as T);
+                return parser.Parse(response);
             }
             catch (Exception e)
             {
@@ -236,7 +219,6 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
         /// </summary>
         /// <param name="configUtils">配置工具类</param>
         /// <returns>该请求的远程主机</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetServiceUrl(IConfigUtils configUtils)
         {
             return string.Format("{0}&s={1}", configUtils.BASEURL, configUtils.SERVICEURL(this.ServiceName));
@@ -245,7 +227,6 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.request
         /// <summary>
         /// 对数据进行校验
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void Validate()
         {
             System.Diagnostics.Debug.WriteLine(string.Format("请求 @==> OK , {0}个参数已生成 @ {1}", this.Parameters.Count, this.GetType().FullName));
