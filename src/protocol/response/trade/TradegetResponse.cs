@@ -303,8 +303,8 @@ namespace cn.fennonex.desktop.fenxiao.service.protocol.response.trade
                         result = @"交易失败";
                         break;
                 }
-                var wReuqestString = Rfstatus == 1 ? @"售后中" : "";
-                return string.Format(@"{0}{1}", result, wReuqestString);
+                var refundText = Rfstatus == 1 ? @"售后中" : "";
+                return string.Format(@"{0}{1}", result, refundText);
             }
         }
 
