@@ -17,7 +17,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.soft
         Description = "签署软件分销协议",
         BlockType = typeof(SoftBlock)
         )]
-    public class Signmodule : BusinessModule
+    public class SignModule : BusinessModule
     {
         /// <summary>
         /// Sends the request stored under "SIGN_REQUEST" and reports the reply under "SIGN_RESULT"

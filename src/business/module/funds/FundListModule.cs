@@ -14,7 +14,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.funds
     /// Registered as FUNDLIST under FundsBlock, and only a logged-on user may run it.
     /// </summary>
     [BusinessModule(Name = "FUNDLIST", UserLevel = model.user.UserLevel.LOGON, Description = "资金明细对账查询", BlockType = typeof(block.FundsBlock))]
-    public class FundListMoudule : BusinessModule
+    public class FundListModule : BusinessModule
     {
         protected override void Execute(object context)
         {

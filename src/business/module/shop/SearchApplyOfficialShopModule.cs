@@ -11,7 +11,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.shop
     //     店内系列相关业务: 分销
     [BusinessModuleAttribute(Name = "SEARCHAPPLYOFFICIAL", UserLevel = model.user.UserLevel.LOGON, Description = "查询可分销商品",
         BlockType = typeof(block.ShopBlock), AllowMultipleInstance = true)]
-    public class SerachApplyOfficialShopModule : BusinessModule
+    public class SearchApplyOfficialShopModule : BusinessModule
     {
         protected override void Execute(object context)
         {

@@ -14,7 +14,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.user
     UserLevel = UserLevel.LOGON,
     Description = "兑换券使用记录查询",
     BlockType = typeof(UserBlock))]
-    public class CouponListMoudule : BusinessModule
+    public class CouponListModule : BusinessModule
     {
         /// <summary>
         /// Sends the coupon-use query and hands back the response under
