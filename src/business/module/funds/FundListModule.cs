@@ -21,7 +21,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.funds
             BusinessModuleExecuteContext executeContext;
             if ((context != null) && (context is BusinessModuleExecuteContext))
             {
-                executeContext = ((BusinessModuleExecuteContext)(context));
+                executeContext = (BusinessModuleExecuteContext)context;
             }
             else
             {
@@ -34,10 +34,8 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.funds
                 this.OnExecute(executeContext);
                 // No user name or token is copied onto this request. It is sent exactly as found
                 // in CurrentParameters.
-                GetFundsListRequest request = (executeContext.CurrentParameters[StringTable.Strings.Get(24722)] as GetFundsListRequest);
-                GetFundsListResponse response;
-                RequestTypeStruct requestType = RequestType.GetFundsList;
-                response = (WSAgent.Invoke<GetFundsListRequest>(requestType.Name, request) as GetFundsListResponse);
+                GetFundsListRequest request = executeContext.CurrentParameters[StringTable.Strings.Get(24722)] as GetFundsListRequest;
+                GetFundsListResponse response = WSAgent.Invoke<GetFundsListRequest>(RequestType.GetFundsList.Name, request) as GetFundsListResponse;
                 results.Add(StringTable.Strings.Get(24742), response);
                 this.OnExecuted(executeContext, BusinessModuleExecuteResult.SUCCESS, results);
             }

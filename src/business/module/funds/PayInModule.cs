@@ -22,7 +22,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.funds
             BusinessModuleExecuteContext executeContext;
             if ((context != null) && (context is BusinessModuleExecuteContext))
             {
-                executeContext = ((BusinessModuleExecuteContext)(context));
+                executeContext = (BusinessModuleExecuteContext)context;
             }
             else
             {
@@ -37,10 +37,8 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.funds
                 BusinessModuleExecuteResult executeResult = BusinessModuleExecuteResult.SUCCESS;
                 // Looked up by the literal key "RedeemRequest". No credentials are copied onto it
                 // before sending.
-                RedeemRequest request = (executeContext.CurrentParameters["RedeemRequest"] as RedeemRequest);
-                RedeemResponse response;
-                RequestTypeStruct requestType = RequestType.Redeem;
-                response = (WSAgent.Invoke<RedeemRequest>(requestType.Name, request) as RedeemResponse);
+                RedeemRequest request = executeContext.CurrentParameters["RedeemRequest"] as RedeemRequest;
+                RedeemResponse response = WSAgent.Invoke<RedeemRequest>(RequestType.Redeem.Name, request) as RedeemResponse;
                 results.Add(StringTable.Strings.Get(24946), response);
                 this.OnExecuted(executeContext, executeResult, results);
             }

@@ -41,7 +41,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.shop
                 // Session user name and token replace any values the caller set.
                 request.UserName = executeContext.CurrentContext.UserName;
                 request.Token = executeContext.CurrentContext.Token;
-                QueryRecommandInfoListResponse response = (WSAgent.Invoke(RequestType.QueryRecommandInfoList.Name, request) as QueryRecommandInfoListResponse);
+                QueryRecommandInfoListResponse response = WSAgent.Invoke(RequestType.QueryRecommandInfoList.Name, request) as QueryRecommandInfoListResponse;
                 // Stored under QueryHotStuffListResponse, not the request type's name, and
                 // consumers must use this key.
                 executeResult.Add("QueryHotStuffListResponse", response);

@@ -25,7 +25,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.shop
             BusinessModuleExecuteContext executeContext;
             if ((context != null) && (context is BusinessModuleExecuteContext))
             {
-                executeContext = ((BusinessModuleExecuteContext)(context));
+                executeContext = (BusinessModuleExecuteContext)context;
             }
             else
             {
@@ -38,13 +38,11 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.shop
                 this.OnExecute(executeContext);
                 // A missing or mistyped parameter becomes null through `as`, and setting UserName
                 // then throws into the catch below.
-                QueryWaresFullInfoListRequest request = (executeContext.CurrentParameters[StringTable.Strings.Get(24518)] as QueryWaresFullInfoListRequest);
+                QueryWaresFullInfoListRequest request = executeContext.CurrentParameters[StringTable.Strings.Get(24518)] as QueryWaresFullInfoListRequest;
                 // Credentials always come from the logged-in session, not from the caller.
                 request.UserName = executeContext.CurrentContext.UserName;
                 request.Token = executeContext.CurrentContext.Token;
-                QueryWaresFullInfoListResponse response;
-                RequestTypeStruct requestType = RequestType.QueryWaresFullInfoList;
-                response = (WSAgent.Invoke<QueryWaresFullInfoListRequest>(requestType.Name, request) as QueryWaresFullInfoListResponse);
+                QueryWaresFullInfoListResponse response = WSAgent.Invoke<QueryWaresFullInfoListRequest>(RequestType.QueryWaresFullInfoList.Name, request) as QueryWaresFullInfoListResponse;
                 results.Add(StringTable.Strings.Get(24538), response);
                 // SUCCESS is reported only once the remote call has returned without an exception.
                 this.OnExecuted(executeContext, BusinessModuleExecuteResult.SUCCESS, results);

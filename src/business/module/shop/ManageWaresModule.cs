@@ -37,9 +37,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.shop
             try
             {
                 OnExecute(executionContext);
-                BusinessModuleExecuteResult result;
-
-                result = BusinessModuleExecuteResult.SUCCESS;
+                BusinessModuleExecuteResult result = BusinessModuleExecuteResult.SUCCESS;
 
                 // The caller must put a ManageWaresRequest under "Request". Its UserName and Token
                 // are overwritten from the current context.

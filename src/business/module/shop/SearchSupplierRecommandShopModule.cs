@@ -39,7 +39,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.shop
                 // HotStuffModule and the refund module.
                 GetDistributionListRequest request = executeContext.CurrentParameters["SearchSupplierRecommandRequest"] as GetDistributionListRequest;
                 // A response of another type is stored as null rather than raising.
-                GetDistributionListResponse response = (WSAgent.Invoke(RequestType.GetDistributionList.Name, request) as GetDistributionListResponse);
+                GetDistributionListResponse response = WSAgent.Invoke(RequestType.GetDistributionList.Name, request) as GetDistributionListResponse;
                 executeResult.Add("SearchSupplierRecommandResponse", response);
 
                 // SUCCESS is fixed. Consumers must read the response under the key

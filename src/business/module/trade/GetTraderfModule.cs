@@ -28,7 +28,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                 // before OnExecute runs.
                 if ((context != null) && (context is BusinessModuleExecuteContext))
                 {
-                    executeContext = ((BusinessModuleExecuteContext)(context));
+                    executeContext = (BusinessModuleExecuteContext)context;
                 }
                 else
                 {
@@ -41,16 +41,14 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                     BusinessModuleExecuteResult executeResult = BusinessModuleExecuteResult.SUCCESS;
                     // If the parameter is absent or of another type, `as` gives null and the next
                     // line throws, which is reported through OnException.
-                    GetRefundInfoRequest request = (executeContext.CurrentParameters["GetRefundInfoRequest"] as GetRefundInfoRequest);
+                    GetRefundInfoRequest request = executeContext.CurrentParameters["GetRefundInfoRequest"] as GetRefundInfoRequest;
                     // The session's user name and token overwrite whatever the caller set on the
                     // request.
                     request.UserName = executeContext.CurrentContext.UserName;
                     request.Token = executeContext.CurrentContext.Token;
-                    GetRefundInfoResponse response;
-                    RequestTypeStruct requestType = RequestType.GetRefundInfo;
                     // `as` yields null if the service returns another type, and that null is still
                     // stored as the result.
-                    response = (WSAgent.Invoke<GetRefundInfoRequest>(requestType.Name, request) as GetRefundInfoResponse);
+                    GetRefundInfoResponse response = WSAgent.Invoke<GetRefundInfoRequest>(RequestType.GetRefundInfo.Name, request) as GetRefundInfoResponse;
                     results.Add(StringTable.Strings.Get(24374), response);
                     this.OnExecuted(executeContext, executeResult, results);
                 }
