@@ -100,20 +100,20 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module
 
                     // Each thread gets its own context, so concurrent runs do not share parameters
                     // or executor. Block and Module are filled only on this path.
-                    BusinessModuleExecuteContext context2 = new BusinessModuleExecuteContext();
-                    context2.CurrentConfig = config;
-                    context2.CurrentEngine = engine;
-                    context2.CurrentContext = context;
-                    context2.CurrentParameters = parameters;
-                    context2.CurrentExecutor = executor;
-                    context2.Module = module;
-                    context2.Block = block;
+                    BusinessModuleExecuteContext threadContext = new BusinessModuleExecuteContext();
+                    threadContext.CurrentConfig = config;
+                    threadContext.CurrentEngine = engine;
+                    threadContext.CurrentContext = context;
+                    threadContext.CurrentParameters = parameters;
+                    threadContext.CurrentExecutor = executor;
+                    threadContext.Module = module;
+                    threadContext.Block = block;
 
                     Thread threadNew = new Thread(this.Execute);
                     this._ModuleThreadPool.Add(threadNew);
                     // The context is passed as the Start argument and arrives in Execute as an
                     // object.
-                    threadNew.Start(context2);
+                    threadNew.Start(threadContext);
                 }
                 else
                 {

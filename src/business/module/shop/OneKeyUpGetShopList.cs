@@ -63,7 +63,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.shop
             request.Token = BusinessEngine.Default.CurrentContext.Token;
             request.DistributionCallBackList = callback;
 
-            var respose = WSAgent.Invoke(RequestType.DistributeWaresCallback.Name, request) as DistributeWaresCallBackResponse;
+            var response = WSAgent.Invoke(RequestType.DistributeWaresCallback.Name, request) as DistributeWaresCallBackResponse;
            
         }
 

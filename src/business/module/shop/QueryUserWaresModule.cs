@@ -47,11 +47,11 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.shop
                 request.UserName = myContext.CurrentContext.UserName;
                 request.Token = myContext.CurrentContext.Token;
 
-                var tmpList = WSAgent.Invoke(RequestType.QueryUserWaresList.Name, request)
+                var response = WSAgent.Invoke(RequestType.QueryUserWaresList.Name, request)
                     as QueryUserWaresListResponse;
                 // Only the list is returned, under WaresList; a null or wrongly typed response
                 // throws here and ends in the catch.
-                resultData.Add("WaresList", tmpList.WaresInfoList);
+                resultData.Add("WaresList", response.WaresInfoList);
 
                 OnExecuted(myContext, result, resultData);
             }

@@ -48,10 +48,10 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.shop
                 request.Token = myContext.CurrentContext.Token;
 
                 // A response of another type is stored as null without raising an error.
-                var tmpList = WSAgent.Invoke(RequestType.QueryWarseByConditionList.Name, request) as QueryWarseByConditionListResponse;
+                var response = WSAgent.Invoke(RequestType.QueryWarseByConditionList.Name, request) as QueryWarseByConditionListResponse;
                 // The output reuses the input key SearchModel, but in resultData rather than
                 // CurrentParameters.
-                resultData.Add("SearchModel", tmpList);
+                resultData.Add("SearchModel", response);
 
                 OnExecuted(myContext, result, resultData);
             }

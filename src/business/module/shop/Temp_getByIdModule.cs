@@ -50,8 +50,8 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.shop
                 request.UserName = myContext.CurrentContext.UserName;
                 request.Token = myContext.CurrentContext.Token;
 
-                var tmpList = WSAgent.Invoke(RequestType.QueryTemplateById.Name, request) as QueryTemplateByIdResponse;
-                resultData.Add("QueryTemplateByIdResponse", tmpList);
+                var response = WSAgent.Invoke(RequestType.QueryTemplateById.Name, request) as QueryTemplateByIdResponse;
+                resultData.Add("QueryTemplateByIdResponse", response);
 
                 // Reached only when every step above succeeded.
                 OnExecuted(myContext, result, resultData);

@@ -25,7 +25,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.soft
                 {
                     this.OnExecute(executeContext);
 
-                    Dictionary<String, Object> executeReuslts = new Dictionary<String, Object>();
+                    Dictionary<String, Object> executeResults = new Dictionary<String, Object>();
                     BusinessModuleExecuteResult moduleResult = BusinessModuleExecuteResult.SUCCESS;
 
                     // The request is forwarded as stored, with no session user name or token added
@@ -35,15 +35,15 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.soft
                         executeContext.CurrentParameters[GlobalParameters.NOTICE] as GetNoticeListRequest) as GetNoticeListResponse;
                     // The response is stored even if null, and moduleResult is always SUCCESS on
                     // this path.
-                    executeReuslts.Add(GlobalParameters.NOTICE, getNoticeListResponse);
+                    executeResults.Add(GlobalParameters.NOTICE, getNoticeListResponse);
 
-                    this.OnExecuted(executeContext, moduleResult, executeReuslts);
+                    this.OnExecuted(executeContext, moduleResult, executeResults);
                 }
                 catch (Exception ex)
                 {
-                    Dictionary<String, Object> executeReuslts = new Dictionary<String, Object>();
-                    executeReuslts.Add(GlobalParameters.EXECUTE_RESULT, BusinessModuleExecuteResult.NIC_FAIL);
-                    executeReuslts.Add(GlobalParameters.EXECUTE_EXCEPTION_MSG, ex.Message);
+                    Dictionary<String, Object> executeResults = new Dictionary<String, Object>();
+                    executeResults.Add(GlobalParameters.EXECUTE_RESULT, BusinessModuleExecuteResult.NIC_FAIL);
+                    executeResults.Add(GlobalParameters.EXECUTE_EXCEPTION_MSG, ex.Message);
                     // On failure only OnException is called, with block type, module name and
                     // message. OnExecuted is skipped.
                     this.OnException(ex, String.Format("Type:{0}\r\nModule:{1}\r\nMessage:{2}",

@@ -27,7 +27,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                     {
                         this.OnExecute(executeContext);
 
-                        Dictionary<String, Object> executeReuslts = new Dictionary<String, Object>();
+                        Dictionary<String, Object> executeResults = new Dictionary<String, Object>();
                         BusinessModuleExecuteResult moduleResult = BusinessModuleExecuteResult.SUCCESS;
 
                         // A wrong or missing parameter gives null, and the credential assignment
@@ -38,14 +38,14 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                         request.UserName = executeContext.CurrentContext.UserName;
                         request.Token = executeContext.CurrentContext.Token;
 
-                        DisAgreeApplyRefundResponse disagreenApplyRefundResponse = WSAgent.Invoke(
+                        DisAgreeApplyRefundResponse disagreeApplyRefundResponse = WSAgent.Invoke(
                             RequestType.DisAgreeApplyRefund.Name,
                             request) as DisAgreeApplyRefundResponse;
                         // The reply is kept as returned, possibly null, and moduleResult stays
                         // SUCCESS. The outcome must be read from the reply.
-                        executeReuslts.Add(GlobalParameters.DISAGREE_APPLY_REFUND, disagreenApplyRefundResponse);
+                        executeResults.Add(GlobalParameters.DISAGREE_APPLY_REFUND, disagreeApplyRefundResponse);
 
-                        this.OnExecuted(executeContext, moduleResult, executeReuslts);
+                        this.OnExecuted(executeContext, moduleResult, executeResults);
                     }
                     catch (Exception ex)
                     {

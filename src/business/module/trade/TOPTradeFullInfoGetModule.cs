@@ -30,7 +30,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                     {
                         this.OnExecute(executeContext);
 
-                        Dictionary<String, Object> executeReuslts = new Dictionary<String, Object>();
+                        Dictionary<String, Object> executeResults = new Dictionary<String, Object>();
                         BusinessModuleExecuteResult moduleResult = BusinessModuleExecuteResult.SUCCESS;
 
 
@@ -69,15 +69,15 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                                         if (response.IsError)
                                         {
                                             moduleResult = BusinessModuleExecuteResult.ERROR_STATUS;
-                                            executeReuslts[GlobalParameters.QUERY_TRADE_TAOBAO_MSG] = response.SubErrMsg;
-                                            executeReuslts[GlobalParameters.QUERY_TRADE_TAOBAO_CODE] = response.ErrCode;
+                                            executeResults[GlobalParameters.QUERY_TRADE_TAOBAO_MSG] = response.SubErrMsg;
+                                            executeResults[GlobalParameters.QUERY_TRADE_TAOBAO_CODE] = response.ErrCode;
                                         }
                                         else
                                         {
                                             // Arguments follow the constructor's order: name,
                                             // state, city, district, zip, address, memo, mobile.
                                             // Reordering silently swaps fields.
-                                            executeReuslts[GlobalParameters.QUERY_TRADE_RESULT] = new TOPSimpleTradeItem(response.Trade.ReceiverName,
+                                            executeResults[GlobalParameters.QUERY_TRADE_RESULT] = new TOPSimpleTradeItem(response.Trade.ReceiverName,
                                             response.Trade.ReceiverState,
                                             response.Trade.ReceiverCity,
                                             response.Trade.ReceiverDistrict,
@@ -92,28 +92,28 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                                         moduleResult = BusinessModuleExecuteResult.ERROR_STATUS;
                                         // User-facing text. ErrCode is passed along even though
                                         // this rejection is decided locally.
-                                        executeReuslts[GlobalParameters.QUERY_TRADE_TAOBAO_MSG] = "订单状态需为 “等待付款”";
-                                        executeReuslts[GlobalParameters.QUERY_TRADE_TAOBAO_CODE] = response.ErrCode;
+                                        executeResults[GlobalParameters.QUERY_TRADE_TAOBAO_MSG] = "订单状态需为 “等待付款”";
+                                        executeResults[GlobalParameters.QUERY_TRADE_TAOBAO_CODE] = response.ErrCode;
                                     }
                                 }
                             }
                             else
                             {
                                 moduleResult = BusinessModuleExecuteResult.ERROR_STATUS;
-                                executeReuslts.Add(GlobalParameters.QUERY_TRADE_TAOBAO_MSG, "订单状态需为 “等待付款”");
-                                executeReuslts.Add(GlobalParameters.QUERY_TRADE_TAOBAO_CODE, response.ErrCode);
+                                executeResults.Add(GlobalParameters.QUERY_TRADE_TAOBAO_MSG, "订单状态需为 “等待付款”");
+                                executeResults.Add(GlobalParameters.QUERY_TRADE_TAOBAO_CODE, response.ErrCode);
                             }
                         }
                         else
                         {
                             moduleResult = BusinessModuleExecuteResult.ERROR_STATUS;
-                            executeReuslts.Add(GlobalParameters.QUERY_TRADE_TAOBAO_MSG, response.SubErrMsg);
-                            executeReuslts.Add(GlobalParameters.QUERY_TRADE_TAOBAO_CODE, response.ErrCode);
+                            executeResults.Add(GlobalParameters.QUERY_TRADE_TAOBAO_MSG, response.SubErrMsg);
+                            executeResults.Add(GlobalParameters.QUERY_TRADE_TAOBAO_CODE, response.ErrCode);
                         }
 
                         // Runs for every outcome that did not throw. moduleResult tells callers to
                         // read either QUERY_TRADE_RESULT or the TAOBAO message and code pair.
-                        this.OnExecuted(executeContext, moduleResult, executeReuslts);
+                        this.OnExecuted(executeContext, moduleResult, executeResults);
                     }
                     catch (Exception ex)
                     {

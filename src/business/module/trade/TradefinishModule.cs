@@ -27,7 +27,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                     {
                         this.OnExecute(executeContext);
 
-                        Dictionary<String, Object> executeReuslts = new Dictionary<String, Object>();
+                        Dictionary<String, Object> executeResults = new Dictionary<String, Object>();
                         BusinessModuleExecuteResult moduleResult = BusinessModuleExecuteResult.SUCCESS;
 
                         // Null if the parameter is absent or of another type. Setting UserName
@@ -44,10 +44,10 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
 
                         // Stored even when the cast gives null. The module reports SUCCESS
                         // whenever the invoke itself does not throw.
-                        executeReuslts.Add(GlobalParameters.CONFIEM_ORDER, confirmOrderResponse);
+                        executeResults.Add(GlobalParameters.CONFIEM_ORDER, confirmOrderResponse);
 
                         
-                        this.OnExecuted(executeContext, moduleResult, executeReuslts);
+                        this.OnExecuted(executeContext, moduleResult, executeResults);
                     }
                     catch (Exception ex)
                     {

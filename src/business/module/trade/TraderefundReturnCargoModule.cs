@@ -26,7 +26,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                     {
                         this.OnExecute(executeContext);
 
-                        Dictionary<String, Object> executeReuslts = new Dictionary<String, Object>();
+                        Dictionary<String, Object> executeResults = new Dictionary<String, Object>();
                         BusinessModuleExecuteResult moduleResult = BusinessModuleExecuteResult.SUCCESS;
 
                         // "as" gives null if the parameter holds another type. The next line then
@@ -42,9 +42,9 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                             request) as ReturnGoodsResponse;
                         // The response is stored as returned, null included, and the result stays
                         // SUCCESS. Readers must inspect the response itself.
-                        executeReuslts.Add(GlobalParameters.RETURN_GOODS, returnGoodsResponse);
+                        executeResults.Add(GlobalParameters.RETURN_GOODS, returnGoodsResponse);
 
-                        this.OnExecuted(executeContext, moduleResult, executeReuslts);
+                        this.OnExecuted(executeContext, moduleResult, executeResults);
                     }
                     catch (Exception ex)
                     {

@@ -30,7 +30,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade {
 					//执行前先执行模块里的特别处理
 					this.OnExecute(paramContext);
 					Dictionary<string, object> resultDictionary = new Dictionary<string, object>();
-					BusinessModuleExecuteResult exceuteResult = BusinessModuleExecuteResult.SUCCESS;
+					BusinessModuleExecuteResult executeResult = BusinessModuleExecuteResult.SUCCESS;
 
                     // passParam must hold an ApplyRefundRequest. Anything else leaves request
                     // null, and the resulting exception goes to OnException.
@@ -47,7 +47,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade {
                     
                     resultDictionary.Add("agreeRefundResponse", agreeRefundResponse);
 
-					this.OnExecuted(paramContext, exceuteResult, resultDictionary);
+					this.OnExecuted(paramContext, executeResult, resultDictionary);
 				}
 				catch (Exception ex) {
 					this.OnException(ex, string.Format("BlockType:[{0}] Module:[{1}] Error:[{2}]", this.ModuleInfo.BlockType, this.ModuleInfo.Name, ex.Message), paramContext);

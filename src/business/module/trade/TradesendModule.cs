@@ -27,7 +27,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                     {
                         this.OnExecute(executeContext);
 
-                        Dictionary<String, Object> executeReuslts = new Dictionary<String, Object>();
+                        Dictionary<String, Object> executeResults = new Dictionary<String, Object>();
                         BusinessModuleExecuteResult moduleResult = BusinessModuleExecuteResult.SUCCESS;
 
                         // A missing or differently typed parameter leaves request null, and the
@@ -43,10 +43,10 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
                             request) as SendGoodsResponse;
                         // moduleResult is never changed here, so SUCCESS only means the call
                         // returned. The service outcome is in the stored response.
-                        executeReuslts.Add(GlobalParameters.SEND_GOODS, sendGoodsResponse);
+                        executeResults.Add(GlobalParameters.SEND_GOODS, sendGoodsResponse);
 
                         
-                        this.OnExecuted(executeContext, moduleResult, executeReuslts);
+                        this.OnExecuted(executeContext, moduleResult, executeResults);
                     }
                     catch (Exception ex)
                     {

@@ -25,7 +25,7 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.user
                 {
                     this.OnExecute(executeContext);
 
-                    Dictionary<String, Object> executeReuslts = new Dictionary<String, Object>();
+                    Dictionary<String, Object> executeResults = new Dictionary<String, Object>();
                     BusinessModuleExecuteResult moduleResult = BusinessModuleExecuteResult.SUCCESS;
 
                     // Unlike the trade modules, no UserName or Token is copied from the current
@@ -33,18 +33,18 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.user
                     RegisterUserResponse registerResponse = WSAgent.Invoke(
                         RequestType.Register.Name,
                         executeContext.CurrentParameters[GlobalParameters.REGIST_USER] as RegisterUserRequest) as RegisterUserResponse;
-                    executeReuslts.Add(GlobalParameters.REGIST_USER, registerResponse);
+                    executeResults.Add(GlobalParameters.REGIST_USER, registerResponse);
                     // The engine is refreshed after the response is stored and before OnExecuted,
                     // so handlers see the refreshed engine.
                     executeContext.CurrentEngine.RefreshEngine();
 
-                    this.OnExecuted(executeContext, moduleResult, executeReuslts);
+                    this.OnExecuted(executeContext, moduleResult, executeResults);
                 }
                 catch (Exception ex)
                 {
-                    Dictionary<String, Object> executeReuslts = new Dictionary<String, Object>();
-                    executeReuslts.Add(GlobalParameters.EXECUTE_EXCEPTION_MSG, ex.Message);
-                    executeReuslts.Add(GlobalParameters.EXECUTE_RESULT, BusinessModuleExecuteResult.NIC_FAIL);
+                    Dictionary<String, Object> executeResults = new Dictionary<String, Object>();
+                    executeResults.Add(GlobalParameters.EXECUTE_EXCEPTION_MSG, ex.Message);
+                    executeResults.Add(GlobalParameters.EXECUTE_RESULT, BusinessModuleExecuteResult.NIC_FAIL);
                     // Failures reach the caller only through OnException, with block type, module
                     // name and message joined by CRLF. OnExecuted is not called.
                     this.OnException(ex, String.Format("Type:{0}\r\nModule:{1}\r\nMessage:{2}",
