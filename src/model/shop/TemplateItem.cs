@@ -58,7 +58,7 @@ namespace cn.fennonex.desktop.fenxiao.service.model.shop
             {
                 TempId = responseFields.GetValueOrDefault("temp_id", string.Empty) as String,
                 TempName = responseFields.GetValueOrDefault("temp_name", string.Empty) as String,
-                TempValuation = (Int32)(responseFields.GetValueOrDefault("temp_valuation", 0) as Object),
+                TempValuation = (Int32)responseFields.GetValueOrDefault("temp_valuation", 0),
                 TempSource = responseFields.GetValueOrDefault("temp_source", string.Empty) as String,
                 TemplateInfoList = responseFields.GetValueOrDefault("templateinfolists", null) as ObservableCollection<TemplateInfo>
             };
