@@ -52,10 +52,10 @@ namespace cn.fennonex.desktop.fenxiao.service.model.shop
         {
             get
             {
-                double _ProfitPrice;
+                double _InPrice;
                 // The string twin is the only stored value, and only it goes into XML. A null or
                 // unparsable string reads as 0, parsed with the current culture.
-                return double.TryParse(InPriceString, out _ProfitPrice) ? _ProfitPrice : 0;
+                return double.TryParse(InPriceString, out _InPrice) ? _InPrice : 0;
             }
             set
             {
@@ -78,8 +78,8 @@ namespace cn.fennonex.desktop.fenxiao.service.model.shop
         {
             get
             {
-                double _BuyerPrice;
-                return double.TryParse(OutPriceString, out _BuyerPrice) ? _BuyerPrice : 0;
+                double _OutPrice;
+                return double.TryParse(OutPriceString, out _OutPrice) ? _OutPrice : 0;
             }
             set
             {
