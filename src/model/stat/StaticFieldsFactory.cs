@@ -135,9 +135,9 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                     _ChinaAllCitiesDataInfoInstance = new ChinaAllCitiesDataSet();
 
                     string[] allResourceNames = Assembly.GetExecutingAssembly().GetManifestResourceNames();
-                    string dllName = allResourceNames.First(n => n.ToLower().IndexOf("chinaallcitiesdatainfo.xml") > -1);
+                    string resourceName = allResourceNames.First(n => n.ToLower().IndexOf("chinaallcitiesdatainfo.xml") > -1);
                     var assembly = typeof(StaticFieldsFactory).Assembly;
-                    Stream resourceStream = assembly.GetManifestResourceStream(dllName);
+                    Stream resourceStream = assembly.GetManifestResourceStream(resourceName);
                     string strChinaAllCitiesDataInfo = string.Empty;
                     using (StreamReader reader = new StreamReader(resourceStream))
                     {
@@ -209,9 +209,9 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                     // Resource names are lowercased before the search, so the text sought must be
                     // lowercase. The first name containing it, in manifest order, is used. First
                     // throws InvalidOperationException when none does.
-                    string dllName = allResourceNames.First(n => n.ToLower().IndexOf("itemcat.xml") > -1);
+                    string resourceName = allResourceNames.First(n => n.ToLower().IndexOf("itemcat.xml") > -1);
                     var assembly = typeof(StaticFieldsFactory).Assembly;
-                    Stream resourceStream = assembly.GetManifestResourceStream(dllName);
+                    Stream resourceStream = assembly.GetManifestResourceStream(resourceName);
                     string strShopItem = string.Empty;
                     using (StreamReader reader = new StreamReader(resourceStream))
                     {
@@ -312,13 +312,13 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                     _ShopItemSalePropInstance = new List<ShopItemSalePropModel>();
 
                     string[] allResourceNames = Assembly.GetExecutingAssembly().GetManifestResourceNames();
-                    string dllName1 = allResourceNames.First(n => n.ToLower().IndexOf("shopitemrelateallids.xml") > -1);
-                    string dllName2 = allResourceNames.First(n => n.ToLower().IndexOf("shopitemcatprop.xml") > -1);
-                    string dllName3 = allResourceNames.First(n => n.ToLower().IndexOf("shopitemprop.xml") > -1);
+                    string resourceName1 = allResourceNames.First(n => n.ToLower().IndexOf("shopitemrelateallids.xml") > -1);
+                    string resourceName2 = allResourceNames.First(n => n.ToLower().IndexOf("shopitemcatprop.xml") > -1);
+                    string resourceName3 = allResourceNames.First(n => n.ToLower().IndexOf("shopitemprop.xml") > -1);
                     var assembly = typeof(StaticFieldsFactory).Assembly;
-                    Stream resourceStream = assembly.GetManifestResourceStream(dllName1);
-                    Stream resourceStream2 = assembly.GetManifestResourceStream(dllName2);
-                    Stream resourceStream3 = assembly.GetManifestResourceStream(dllName3);
+                    Stream resourceStream = assembly.GetManifestResourceStream(resourceName1);
+                    Stream resourceStream2 = assembly.GetManifestResourceStream(resourceName2);
+                    Stream resourceStream3 = assembly.GetManifestResourceStream(resourceName3);
                     string strShopItemAllRelatedXML = string.Empty;
                     string strShopItemCatPropXML = string.Empty;
                     string strShopItemPropXML = string.Empty;
@@ -339,13 +339,13 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                     strShopItemCatPropXML = strShopItemCatPropXML.Substring(strShopItemCatPropXML.IndexOf("<ArrayOfCatprop>"), strShopItemCatPropXML.LastIndexOf("</ArrayOfCatprop>") - strShopItemCatPropXML.IndexOf("<ArrayOfCatprop>") + "</ArrayOfCatprop>".Length);
                     strShopItemPropXML = strShopItemPropXML.Substring(strShopItemPropXML.IndexOf("<ArrayOfCatprop>"), strShopItemPropXML.LastIndexOf("</ArrayOfCatprop>") - strShopItemPropXML.IndexOf("<ArrayOfCatprop>") + "</ArrayOfCatprop>".Length);
 
-                    XElement odXML = XElement.Load(new StringReader(strShopItemAllRelatedXML), LoadOptions.None);
-                    XElement odXML1 = XElement.Load(new StringReader(strShopItemCatPropXML), LoadOptions.None);
-                    XElement odXML2 = XElement.Load(new StringReader(strShopItemPropXML), LoadOptions.None);
+                    XElement allRelatedXml = XElement.Load(new StringReader(strShopItemAllRelatedXML), LoadOptions.None);
+                    XElement catPropXml = XElement.Load(new StringReader(strShopItemCatPropXML), LoadOptions.None);
+                    XElement propXml = XElement.Load(new StringReader(strShopItemPropXML), LoadOptions.None);
 
-                    var TopItemRelatedNodeXEs = odXML.Element("ArrayOfType").Elements("Type");
-                    var CatPropNodeXEs = odXML1.Element("ArrayOfCatprop").Elements("Catprop");
-                    var PropNodeXEs = odXML2.Element("ArrayOfCatprop").Elements("Catprop");
+                    var TopItemRelatedNodeXEs = allRelatedXml.Element("ArrayOfType").Elements("Type");
+                    var CatPropNodeXEs = catPropXml.Element("ArrayOfCatprop").Elements("Catprop");
+                    var PropNodeXEs = propXml.Element("ArrayOfCatprop").Elements("Catprop");
 
                     // Group joins: rc holds every cat-prop row with the same CatID, rs every
                     // related row with the same PropID. The prop file supplies only the join keys.
@@ -411,13 +411,13 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                     _ShopItemSalePropValueInstance = new List<ShopItemSalePropValueModel>();
 
                     string[] allResourceNames = Assembly.GetExecutingAssembly().GetManifestResourceNames();
-                    string dllName1 = allResourceNames.First(n => n.ToLower().IndexOf("shopitemrelateallids.xml") > -1);
-                    string dllName2 = allResourceNames.First(n => n.ToLower().IndexOf("shopitemcatprop.xml") > -1);
-                    string dllName3 = allResourceNames.First(n => n.ToLower().IndexOf("shopitempropvalue.xml") > -1);
+                    string resourceName1 = allResourceNames.First(n => n.ToLower().IndexOf("shopitemrelateallids.xml") > -1);
+                    string resourceName2 = allResourceNames.First(n => n.ToLower().IndexOf("shopitemcatprop.xml") > -1);
+                    string resourceName3 = allResourceNames.First(n => n.ToLower().IndexOf("shopitempropvalue.xml") > -1);
                     var assembly = typeof(StaticFieldsFactory).Assembly;
-                    Stream resourceStream = assembly.GetManifestResourceStream(dllName1);
-                    Stream resourceStream2 = assembly.GetManifestResourceStream(dllName2);
-                    Stream resourceStream3 = assembly.GetManifestResourceStream(dllName3);
+                    Stream resourceStream = assembly.GetManifestResourceStream(resourceName1);
+                    Stream resourceStream2 = assembly.GetManifestResourceStream(resourceName2);
+                    Stream resourceStream3 = assembly.GetManifestResourceStream(resourceName3);
                     string strShopItemAllRelatedXML = string.Empty;
                     string strShopItemCatPropXML = string.Empty;
                     string strShopItemPropValueXML = string.Empty;
@@ -437,13 +437,13 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                     strShopItemCatPropXML = strShopItemCatPropXML.Substring(strShopItemCatPropXML.IndexOf("<ArrayOfCatprop>"), strShopItemCatPropXML.LastIndexOf("</ArrayOfCatprop>") - strShopItemCatPropXML.IndexOf("<ArrayOfCatprop>") + "</ArrayOfCatprop>".Length);
                     strShopItemPropValueXML = strShopItemPropValueXML.Substring(strShopItemPropValueXML.IndexOf("<ArrayOfCatprop>"), strShopItemPropValueXML.LastIndexOf("</ArrayOfCatprop>") - strShopItemPropValueXML.IndexOf("<ArrayOfCatprop>") + "</ArrayOfCatprop>".Length);
 
-                    XElement odXML = XElement.Load(new StringReader(strShopItemAllRelatedXML), LoadOptions.None);
-                    XElement odXML1 = XElement.Load(new StringReader(strShopItemCatPropXML), LoadOptions.None);
-                    XElement odXML2 = XElement.Load(new StringReader(strShopItemPropValueXML), LoadOptions.None);
+                    XElement allRelatedXml = XElement.Load(new StringReader(strShopItemAllRelatedXML), LoadOptions.None);
+                    XElement catPropXml = XElement.Load(new StringReader(strShopItemCatPropXML), LoadOptions.None);
+                    XElement propValueXml = XElement.Load(new StringReader(strShopItemPropValueXML), LoadOptions.None);
 
-                    var TopItemRelatedNodeXEs = odXML.Element("ArrayOfType").Elements("Type");
-                    var CatPropNodeXEs = odXML1.Element("ArrayOfCatprop").Elements("Catprop");
-                    var PropValueNodeXEs = odXML2.Element("ArrayOfCatprop").Elements("Catprop");
+                    var TopItemRelatedNodeXEs = allRelatedXml.Element("ArrayOfType").Elements("Type");
+                    var CatPropNodeXEs = catPropXml.Element("ArrayOfCatprop").Elements("Catprop");
+                    var PropValueNodeXEs = propValueXml.Element("ArrayOfCatprop").Elements("Catprop");
 
                     var result = from r in PropValueNodeXEs
                                  join value in CatPropNodeXEs on r.Element("CatID").Value equals value.Element("CatID").Value into rvalue
@@ -499,17 +499,17 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
 
 
                     string[] allResourceNames = Assembly.GetExecutingAssembly().GetManifestResourceNames();
-                    string dllName = allResourceNames.First(n => n.ToLower().IndexOf("templateareaselected.xml") > -1);
+                    string resourceName = allResourceNames.First(n => n.ToLower().IndexOf("templateareaselected.xml") > -1);
                     var assembly = typeof(StaticFieldsFactory).Assembly;
-                    Stream resourceStream = assembly.GetManifestResourceStream(dllName);
-                    string strShopItem = string.Empty;
+                    Stream resourceStream = assembly.GetManifestResourceStream(resourceName);
+                    string strTemplateAreaSelected = string.Empty;
                     using (StreamReader reader = new StreamReader(resourceStream))
                     {
-                        strShopItem = reader.ReadToEnd();
+                        strTemplateAreaSelected = reader.ReadToEnd();
                     }
 
-                    strShopItem = strShopItem.Substring(strShopItem.IndexOf("<ArrayOfProvince>"), strShopItem.LastIndexOf("</ArrayOfProvince>") - strShopItem.IndexOf("<ArrayOfProvince>") + "</ArrayOfProvince>".Length);
-                    var xml = XElement.Load(new StringReader(strShopItem), LoadOptions.None);
+                    strTemplateAreaSelected = strTemplateAreaSelected.Substring(strTemplateAreaSelected.IndexOf("<ArrayOfProvince>"), strTemplateAreaSelected.LastIndexOf("</ArrayOfProvince>") - strTemplateAreaSelected.IndexOf("<ArrayOfProvince>") + "</ArrayOfProvince>".Length);
+                    var xml = XElement.Load(new StringReader(strTemplateAreaSelected), LoadOptions.None);
                     var provinceDatas = xml.Element("ArrayOfProvince").Elements("Province");
                     var cityDatas = xml.Element("ArrayOfCity").Elements("City");
                     foreach (XElement province in provinceDatas)
@@ -545,9 +545,9 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                     _DistrictModelInstance = new List<DistrictModel>();
 
                     string[] allResourceNames = Assembly.GetExecutingAssembly().GetManifestResourceNames();
-                    string dllName = allResourceNames.First(n => n.ToLower().IndexOf("districlist.xml") > -1);
+                    string resourceName = allResourceNames.First(n => n.ToLower().IndexOf("districlist.xml") > -1);
                     var assembly = typeof(StaticFieldsFactory).Assembly;
-                    Stream resourceStream = assembly.GetManifestResourceStream(dllName);
+                    Stream resourceStream = assembly.GetManifestResourceStream(resourceName);
                     string strDistricList = string.Empty;
                     using (StreamReader reader = new StreamReader(resourceStream))
                     {
@@ -585,10 +585,10 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
         {
             // Reads the resource on every call and returns a new table each time.
             string[] allResourceNames = Assembly.GetExecutingAssembly().GetManifestResourceNames();
-            string dllName = allResourceNames.First(n => n.ToLower().IndexOf("teststrlistxml.xml") > -1);
+            string resourceName = allResourceNames.First(n => n.ToLower().IndexOf("teststrlistxml.xml") > -1);
             XmlDocument doc = new XmlDocument();
             var assembly = typeof(StaticFieldsFactory).Assembly;
-            using (Stream stream = assembly.GetManifestResourceStream(dllName))
+            using (Stream stream = assembly.GetManifestResourceStream(resourceName))
                 doc.Load(stream);
 
             XmlNodeList nodeList = doc.SelectNodes("/root/province");
@@ -623,10 +623,10 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
         {
             // Reads the resource on every call and returns a new table each time.
             string[] allResourceNames = Assembly.GetExecutingAssembly().GetManifestResourceNames();
-            string dllName = allResourceNames.First(n => n.ToLower().IndexOf("chinacitiesxml.xml") > -1);
+            string resourceName = allResourceNames.First(n => n.ToLower().IndexOf("chinacitiesxml.xml") > -1);
             XmlDocument doc = new XmlDocument();
             var assembly = typeof(StaticFieldsFactory).Assembly;
-            using (Stream stream = assembly.GetManifestResourceStream(dllName))
+            using (Stream stream = assembly.GetManifestResourceStream(resourceName))
                 doc.Load(stream);
 
             XmlNodeList nodeList = doc.SelectSingleNode("provinces").ChildNodes;
@@ -672,10 +672,10 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
             // Returns 0 when no province matches or the matched AreaId text is empty.
             long AreaId = 0;
             string[] allResourceNames = Assembly.GetExecutingAssembly().GetManifestResourceNames();
-            string dllName = allResourceNames.First(n => n.ToLower().IndexOf("chinacitiesxml.xml") > -1);
+            string resourceName = allResourceNames.First(n => n.ToLower().IndexOf("chinacitiesxml.xml") > -1);
             XmlDocument doc = new XmlDocument();
             var assembly = typeof(StaticFieldsFactory).Assembly;
-            using (Stream stream = assembly.GetManifestResourceStream(dllName))
+            using (Stream stream = assembly.GetManifestResourceStream(resourceName))
                 doc.Load(stream);
             XmlNodeList nodeList = doc.SelectSingleNode("provinces").ChildNodes;
             XmlElement provinceRoot;
@@ -708,10 +708,10 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
         {
             // Loads the settings resource on every call.
             string[] allResourceNames = Assembly.GetExecutingAssembly().GetManifestResourceNames();
-            string dllName = allResourceNames.First(n => n.ToLower().IndexOf("editorsetting.xml") > -1);
+            string resourceName = allResourceNames.First(n => n.ToLower().IndexOf("editorsetting.xml") > -1);
             XmlDocument doc = new XmlDocument();
             var assembly = typeof(StaticFieldsFactory).Assembly;
-            using (Stream stream = assembly.GetManifestResourceStream(dllName))
+            using (Stream stream = assembly.GetManifestResourceStream(resourceName))
                 doc.Load(stream);
             if (doc == null)
                 return null;
