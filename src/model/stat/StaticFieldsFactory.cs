@@ -158,7 +158,7 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
 
                     var defCityRow = _ChinaAllCitiesDataInfoInstance.Cities.AddCitiesRow("0", "%", defProvinceRow);
 
-                    var defDistrictRow = _ChinaAllCitiesDataInfoInstance.Districts.AddDistrictsRow("0", "%", defCityRow);
+                    _ChinaAllCitiesDataInfoInstance.Districts.AddDistrictsRow("0", "%", defCityRow);
 
                     foreach (XElement province in provinces)
                     {
@@ -181,7 +181,7 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                                                    select d;
                             foreach (XElement district in districtIterator)
                             {
-                                var districtRow = _ChinaAllCitiesDataInfoInstance.Districts.AddDistrictsRow(district.Element("AreaID").Value, district.Element("Name").Value, cityRow);
+                                _ChinaAllCitiesDataInfoInstance.Districts.AddDistrictsRow(district.Element("AreaID").Value, district.Element("Name").Value, cityRow);
                             }
                         }
                     }
@@ -523,7 +523,7 @@ namespace cn.fennonex.desktop.fenxiao.service.model.stat
                                              select c;
                         foreach (XElement city in citiesIterator)
                         {
-                            var cityRow = _TemplateAreaSelectedInstance.Cities.AddCitiesRow(city.Element("AreaID").Value, city.Element("Name").Value, city.Element("Zip").Value, provinceRow);
+                            _TemplateAreaSelectedInstance.Cities.AddCitiesRow(city.Element("AreaID").Value, city.Element("Name").Value, city.Element("Zip").Value, provinceRow);
                         }
                     }
                 }
