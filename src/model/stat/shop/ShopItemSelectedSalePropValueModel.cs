@@ -1,6 +1,3 @@
-using cn.fennonex.desktop.fenxiao.service.protocol.status;
-using cn.fennonex.desktop.fenxiao.service.model.stat.shop;
-
 namespace cn.fennonex.desktop.fenxiao.service.model.stat.shop {
     /// <summary>
     /// 商品已选销售属性（规格）组合。
