@@ -67,11 +67,10 @@ namespace cn.fennonex.desktop.fenxiao.service.model.soft {
         {
             get
             {
-                int number = -1;
+                int number;
                 // A missing, non-numeric or out-of-range num gives -1, e.g. "7" gives 7 and ""
                 // gives -1.
-                number = int.TryParse(NumString, out number) ? number : -1;
-                return number;
+                return int.TryParse(NumString, out number) ? number : -1;
             }
             set
             {
