@@ -12,7 +12,6 @@ namespace cn.fennonex.desktop.fenxiao.service.business
         /// Maps every public method, inherited ones included, to its first
         /// BusinessEventHandlerAttribute. A null target throws at GetType.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static Dictionary<BusinessEventHandlerAttribute, MethodInfo> GetHandlerMethods(this IBusinessEventHandler target)
         {
 

@@ -4,7 +4,6 @@ using cn.fennonex.desktop.fenxiao.service.business.block;
 using FennoNex.Common.SOA;
 using FennoNex.Material.ServiceDataContract;
 using FennoNex.Material.ServiceDataContract.User;
-using System.Runtime.CompilerServices;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.module.soft
 {
@@ -23,7 +22,6 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.soft
         /// Sends the request stored under "SIGN_REQUEST" and reports the reply under "SIGN_RESULT"
         /// through OnExecuted.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Execute(object context)
         {
             // The check is outside the try, so a wrong context type reaches the caller instead of

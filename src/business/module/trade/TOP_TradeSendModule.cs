@@ -5,7 +5,6 @@ using cn.fennonex.desktop.fenxiao.service.utils;
 using Top.Api;
 using Top.Api.Request;
 using Top.Api.Response;
-using System.Runtime.CompilerServices;
 
 
 namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
@@ -26,7 +25,6 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
         /// Reads "tid", "companyCode", "outSid" and "session". Reports "IS_SUCCESS" and "MESSAGE",
         /// or only "RESULT" when there is no response.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Execute(object context)
         {
             if (context == null || !(context is BusinessModuleExecuteContext))
@@ -78,7 +76,6 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.trade
         /// <summary>
         /// 查看是否存在对应的物流地址，如果不存在的话就添加一个
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CheckAndAddLogisticsAddress(BusinessModuleExecuteContext currentContext)
         {
             string url = GlobalParameters.TAOBAO_API_URL;

@@ -6,7 +6,6 @@ using FennoNex.Common.SOA;
 using FennoNex.Material.ServiceDataContract;
 using cn.fennonex.desktop.fenxiao.service.model.user;
 using FennoNex.Material.ServiceDataContract.User;
-using System.Runtime.CompilerServices;
 
 namespace cn.fennonex.desktop.fenxiao.service.business.module.user
 {
@@ -21,7 +20,6 @@ namespace cn.fennonex.desktop.fenxiao.service.business.module.user
         )]
     public class GetCouponModule : BusinessModule
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Execute(object context)
         {
             try
